@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace zenlaFen.Crm
+{
+    /// <summary>
+    /// Connection settings a helper reads to build server addresses and pick how to authenticate.
+    /// </summary>
+    public interface ICrmContext
+    {
+        string OrganizationName { get; set; }
+        string ServerUrl { get; set; }
+        CrmAuthenticationStrategies AuthenticationMode { get; set; }
+    }
+}

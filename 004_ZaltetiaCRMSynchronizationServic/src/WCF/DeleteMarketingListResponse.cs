@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace Zaltetia.CRM.SynchronizationService.WCF
+{
+    [DataContract(Namespace = "http://apiservice.xpro.zaltetia.com")]
+    public class DeleteMarketingListResponse : ZaltetiaResponse
+    {
+    }
+}

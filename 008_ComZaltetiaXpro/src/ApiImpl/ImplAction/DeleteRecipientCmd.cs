@@ -1,0 +1,29 @@
+using Com.Zaltetia.Xpro.Api.Action;
+using Com.Zaltetia.Xpro.Apiservice.Action;
+
+namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
+{
+    /// <summary>
+    /// Command type 4, which carries no parameters. Its keys and values stay unset.
+    /// </summary>
+    internal class DeleteRecipientCmd : CommandImpl, DeleteRecipientCommand, Command
+	{
+		public DeleteRecipientCmd(CommandData data) :
+			base(data)
+		{
+		}
+
+
+		public DeleteRecipientCmd() :
+			base(new CommandData())
+		{
+			data.type = 4;
+		}
+
+
+		public override string ToString()
+		{
+			return "DeleteRecipientCommand";
+		}
+	}
+}

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Reflection;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Proxies;
 using System.Runtime.Remoting.Messaging;
 

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 namespace hessiancsharp.io
 {
 	[ComVisibleAttribute(true)]
+	[Serializable]
 	public class CHessianException : System.Exception
 	{
 		/// <summary>
@@ -15,6 +16,9 @@ namespace hessiancsharp.io
 		{}
 
 		public CHessianException(string strMessage, System.Exception e) : base(strMessage, e)
+		{}
+
+		protected CHessianException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{}
 
 		[ComVisibleAttribute(true)]

@@ -271,10 +271,8 @@ namespace Com.Zaltetia.Xpro.ApiImpl {
 	using Com.Zaltetia.Xpro.Api.Filter;
 	using Com.Zaltetia.Xpro.Api.Action;
 	using Com.Zaltetia.Xpro.Api.Util;
-	using Com.Zaltetia.Xpro.ApiImpl.Action;
 	using Com.Zaltetia.Xpro.ApiImpl.Recipient;
 	using Com.Zaltetia.Xpro.ApiImpl.Blacklist;
-	using Com.Zaltetia.Xpro.ApiImpl.Subscription;
 	using Com.Zaltetia.Xpro.ApiImpl.Util;
 	using Com.Zaltetia.Xpro.ApiImpl.Reporting;
 	using Com.Zaltetia.Xpro.ApiImpl.List;
@@ -287,10 +285,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl {
 	using Com.Zaltetia.Xpro.Apiservice;
 	using Com.Zaltetia.Xpro.Apiservice.Resource;
     using Com.Zaltetia.Xpro.Apiservice.Blacklist;
-    using Com.Zaltetia.Xpro.Apiservice.Subscription;
     using Com.Zaltetia.Xpro.Apiservice.List;
-    using Com.Zaltetia.Xpro.Apiservice.Util;
-    using Com.Zaltetia.Xpro.Apiservice.Mailing;
     using Com.Zaltetia.Xpro.Apiservice.Reporting;
     using Com.Zaltetia.Xpro.Apiservice.Filter;
     using Com.Zaltetia.Xpro.Apiservice.Action;
@@ -309,6 +304,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl {
 	using Com.Zaltetia.Xpro.Api.Approval;
 	using Com.Zaltetia.Xpro.ApiImpl.ImplApprover;
     using Com.Zaltetia.Xpro.ApiImpl.ImplPlugin;
+    using Com.Zaltetia.Xpro.Api.Plugin;
     using Com.Zaltetia.Xpro.Apiservice.Testprofiles;
     using Com.Zaltetia.Xpro.Api.Testprofiles;
     using Com.Zaltetia.Xpro.ApiImpl.Testprofiles;

@@ -158,8 +158,8 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             // are enabled on the already stored list.
             inxList.CommitUpdate();
             inxList.EnableFeature(Features.SUBSCRIPTION_FEATURE_ID);
-            inxList.EnableFeature(Features.BOUNCE_FEATURE_ID);
-            inxList.EnableFeature(Features.TRACKING_FEATURE_ID);
+            inxList.EnableFeature(Features.REPORT_FEATURE_ID);
+            inxList.EnableFeature(Features.FILTER_FEATURE_ID);
             inxList.EnableFeature(Features.MAILING_FEATURE_ID);
             return inxList;
         }
@@ -236,7 +236,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             catch (AttributeNotFoundException)
             {
                 LogProvider.Debug("GUID attribute not found creating new");
-                am.Create("GUID", DataType.TEXT, 80);
+                am.Create("GUID", DataType.STRING, 80);
             }
             try
             {
@@ -477,7 +477,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                 }
                 MailingTemplate mt = new MailingTemplate();
                 MailingRenderer re = mgr.CreateRenderer();
-                re.Parse(res.Get(0).GetId(), BuildMode.FAST_FORWARD | BuildMode.INCLUDES_PREVIEW | BuildMode.LEAVE_UNSUBSCRIBE | BuildMode.ALLOW_RECIPIENTLESS);
+                re.Parse(res.Get(0).GetId(), BuildMode.ARCHIVE);
                 MailContent co = re.Build(-2);
                 mt.HtmlText = co.GetHtmlText();
                 mt.PlainText = co.GetPlainText();
@@ -643,9 +643,9 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                 LinkDataRowSet lds = links.SelectByMailing(results.Get(0).GetId());
                 while (lds.Next())
                 {
-                    // In ClicksOnly mode links of the campaign response type are skipped; in every
+                    // In ClicksOnly mode links of the opening count type are skipped; in every
                     // other mode all link types are read.
-                    if (((ECreateCampaignResponses)getClicksFor).Equals(ECreateCampaignResponses.ClicksOnly) && (lds.GetLinkType() == LinkType.CAMPAIGN_RESPONSE)) 
+                    if (((ECreateCampaignResponses)getClicksFor).Equals(ECreateCampaignResponses.ClicksOnly) && (lds.GetLinkType() == LinkType.OPENING_COUNT)) 
                         continue;
                     ClickDataRowSet rows = cd.SelectByLinkAfter(lds.GetLinkId(), new TDatetime(lastSyncDate), rc, columns);
                     
@@ -653,7 +653,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                     {
                         
                         // filter only recipients
-                        if (rows.GetRecipientState() != Com.Zaltetia.Xpro.Api.DataAccess.RecipientState.RECIPIENT)
+                        if (rows.GetRecipientState() != Com.Zaltetia.Xpro.Api.DataAccess.RecipientState.EXISTENT)
                         {
                             continue;
                         }
@@ -732,15 +732,15 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                 BounceInfo bi = new BounceInfo();
                 if (bounce.GetCategory() == 0)
                 {
-                    bi.BounceCategory = BounceCategory.CATEGORY_HARD_BOUNCE;
+                    bi.BounceCategory = Logic.Classes.BounceCategory.CATEGORY_HARD_BOUNCE;
                 }
                 if (bounce.GetCategory() == 1)
                 {
-                    bi.BounceCategory = BounceCategory.CATEGORY_SOFT_BOUNCE;
+                    bi.BounceCategory = Logic.Classes.BounceCategory.CATEGORY_SOFT_BOUNCE;
                 }
                 if (bounce.GetCategory() == 2)
                 {
-                    bi.BounceCategory = BounceCategory.CATEGORY_UNKNOWN_BOUNCE;
+                    bi.BounceCategory = Logic.Classes.BounceCategory.CATEGORY_UNKNOWN_BOUNCE;
                 }
                 Int32 listId = bounce.GetListId();
                 if (listId > 0)
@@ -750,7 +750,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                     {
                         bi.CampaignActivityId = ExtractCampaignActivityId(lc.GetDescription());
                     }
-                    if (bounce.GetRecipientState() == Com.Zaltetia.Xpro.Api.Bounce.RecipientState.RECIPIENT)
+                    if (bounce.GetRecipientState() == Com.Zaltetia.Xpro.Api.Bounce.RecipientState.EXISTANT)
                     {
                         String guidString = bounce.GetString(columns[0]);
                         // The recipient id is set only when both GUID and RecipientType are
@@ -796,7 +796,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             List<Recipient> result = new List<Recipient>();
             while (slers.Next())
             {
-                if (slers.GetRecipientState() != Com.Zaltetia.Xpro.Api.RecipientState.RECIPIENT)
+                if (slers.GetRecipientState() != Com.Zaltetia.Xpro.Api.RecipientState.EXISTENT)
                 {
                     continue;
                 }
@@ -856,7 +856,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             // Reports on the first sent mailing returned. The result is polled every 3 seconds;
             // after 30 minutes without a result, null is returned, as it is when no mailing was
             // sent.
-            ReportRequest request = new ReportRequest("MailingDetailOverview", OutputFormat.DOCX, reportLocale, reportTimezone);
+            ReportRequest request = new ReportRequest("MailingDetailOverview", OutputFormat.PDF_A4, reportLocale, reportTimezone);
             request.PutParameter("listid", listId);
             request.PutParameter("mailingid", results.Get(0).GetId());
             ReportTicket report = currentSession.GetReportEngine().Generate(request, false);

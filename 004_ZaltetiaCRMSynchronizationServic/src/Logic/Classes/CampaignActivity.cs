@@ -9,6 +9,8 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Classes
         /// </summary>
         public const int zaltetiaProfessionalTypeCode = 121550000;
 
+        public const string ENTITY_NAME = "campaignactivity";
+
         /// <summary>
         /// New activities default to the campaignactivity entity and to creating responses for
         /// clicks only.

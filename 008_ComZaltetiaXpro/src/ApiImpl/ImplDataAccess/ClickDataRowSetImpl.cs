@@ -98,9 +98,9 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplDataAccess {
             return currentClick.recipientId;
         }
 
-        public RecipientState GetRecipientState() {
+        public Api.DataAccess.RecipientState GetRecipientState() {
             this.checkExists();
-            return (RecipientState) currentClick.recipientState;
+            return (Api.DataAccess.RecipientState) currentClick.recipientState;
         }
         public string GetRemoteHost() {
             this.checkExists();

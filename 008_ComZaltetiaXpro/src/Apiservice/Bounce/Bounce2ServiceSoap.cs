@@ -414,7 +414,7 @@ namespace Com.Zaltetia.Xpro.Apiservice.Bounce {
         /// TString here is the bounce namespace's own type, not the one in the Action namespace;
         /// the two are not interchangeable.
         /// </summary>
-        public global::Com.Zaltetia.Xpro.Apiservice.Bounce.TString[] stringData;
+        public global::Com.Zaltetia.Xpro.Apiservice.TString[] stringData;
         
         public global::Com.Zaltetia.Xpro.Api.TBoolean[] booleanData;
         

@@ -259,16 +259,16 @@ namespace Com.Zaltetia.Xpro.Apiservice.DesignTemplate
         public int listContextId;
         
         /// <remarks/>
-        public Com.Zaltetia.Xpro.Apiservice.DesignTemplate.TString name;
+        public Com.Zaltetia.Xpro.Apiservice.TString name;
         
         /// <remarks/>
-        public Com.Zaltetia.Xpro.Apiservice.DesignTemplate.TString vendor;
+        public Com.Zaltetia.Xpro.Apiservice.TString vendor;
         
         /// <remarks/>
-        public Com.Zaltetia.Xpro.Apiservice.DesignTemplate.TString vendor_url;
+        public Com.Zaltetia.Xpro.Apiservice.TString vendor_url;
         
         /// <remarks/>
-        public Com.Zaltetia.Xpro.Apiservice.DesignTemplate.TString version;
+        public Com.Zaltetia.Xpro.Apiservice.TString version;
         
         /// <remarks/>
         public Com.Zaltetia.Xpro.Api.TDatetime last_save_date;

@@ -2,9 +2,6 @@ using System.Runtime.InteropServices;
 
 using Com.Zaltetia.Xpro.Api.Action;
 using Com.Zaltetia.Xpro.Api.Mailing;
-using Com.Zaltetia.Xpro.Api.Report;
-using Com.Zaltetia.Xpro.Api.TestProfile;
-using Com.Zaltetia.Xpro.Api.TextModule;
 
 namespace Com.Zaltetia.Xpro.Api
 {

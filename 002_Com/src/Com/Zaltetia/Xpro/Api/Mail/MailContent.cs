@@ -4,7 +4,6 @@ namespace Com.Zaltetia.Xpro.Api.Mail
     using System.Collections;
     using System.Runtime.InteropServices;
 
-    using Attachment = Com.Zaltetia.Xpro.Api.Mail.Attachment;
     using System;
 
     /// <summary>

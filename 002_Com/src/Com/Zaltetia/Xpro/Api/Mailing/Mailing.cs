@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Com.Zaltetia.France.Api.Managedcomponents;
 using Com.Zaltetia.Xpro.Api;
 using Com.Zaltetia.Xpro.Api.List;
 namespace Com.Zaltetia.Xpro.Api.Mailing

@@ -1,8 +1,6 @@
 using System;
-using Com.Zaltetia.Xpro.Apiservice.Mailing;
 using Com.Zaltetia.Xpro.Apiservice.Mailing5;
 using Com.Zaltetia.Xpro.Apiservice.List;
-using Com.Zaltetia.Xpro.Apiservice.ListStats;
 using Com.Zaltetia.Xpro.Api.Util;
 using System.Runtime.InteropServices;
 

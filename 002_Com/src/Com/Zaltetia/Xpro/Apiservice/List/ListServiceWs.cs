@@ -270,11 +270,11 @@ namespace Com.Zaltetia.Xpro.Apiservice.List {
         
         public string name;
         
-        public Com.Zaltetia.Xpro.Api.TString description;
+        public Com.Zaltetia.Xpro.Apiservice.TString description;
         
         public Com.Zaltetia.Xpro.Api.TDatetime creationDatetime;
         
-        public Com.Zaltetia.Xpro.Api.TString filterStmt;
+        public Com.Zaltetia.Xpro.Apiservice.TString filterStmt;
 
         /// <summary>
         /// featureIds and featureEnabled are parallel arrays as sent by the service.

@@ -3,6 +3,7 @@ namespace zenlaFen.Xrm.Sdk.Silverlight
     using System.Diagnostics;
     using System.Runtime.Serialization;
     using System;
+    using System.Collections.Generic;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

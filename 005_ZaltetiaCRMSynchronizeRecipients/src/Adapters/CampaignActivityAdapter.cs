@@ -1,6 +1,5 @@
 using System;
 using zenlaFen.Xrm.Sdk.Silverlight;
-using System.Windows.Controls;
 using System.Windows;
 using zenlaFen.Xrm.Sdk.Silverlight.Messages;
 using System.Windows.Browser;

@@ -141,7 +141,7 @@ namespace Zaltetia.CRM.SynchronizeRecipients.Adapters
                         config.TechOrgName = _crmHelper.CurrentContext.OrganizationName;
 
                         // Init attributes
-                        config.Attributes = new ObservableCollection<FieldMapping>();
+                        config.Attributes = new System.Collections.Generic.List<FieldMapping>();
 
                         // The result keeps the config now so that each field-mapping page can add
                         // to the same Attributes collection.
@@ -217,13 +217,11 @@ namespace Zaltetia.CRM.SynchronizeRecipients.Adapters
                 // the last page arrives.
                 foreach (var entity in result.Entities)
                 {
-                    var fieldMapping = new FieldMapping
-                    {
-                        Id = entity.Id,
-                        CrmName = entity.GetString(inx_zaltetiafieldmapping.inx_name.ToString()),
-                        ZaltetiaName = entity.GetString(inx_zaltetiafieldmapping.inx_zaltetianame.ToString()),
-                        DataType = (FieldType)entity.GetPicklistValue(inx_zaltetiafieldmapping.inx_type.ToString())
-                    };
+                    var fieldMapping = new FieldMapping(
+                        entity.Id,
+                        entity.GetString(inx_zaltetiafieldmapping.inx_name.ToString()),
+                        entity.GetString(inx_zaltetiafieldmapping.inx_zaltetianame.ToString()),
+                        entity.GetPicklistValue(inx_zaltetiafieldmapping.inx_type.ToString()));
 
                     // Mappings without an entity value keep the RecipientType the FieldMapping was
                     // created with.

@@ -487,6 +487,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                 // This fills the caller's recipient with mapped CRM values. Keys the recipient
                 // already has are kept, not overwritten.
                 AddRecipientValues(registeredRcpt, foundRcpt);
+                registeredRcpt.RecipientType = (RecipientType)Enum.Parse(typeof(RecipientType), foundRcpt.LogicalName, true);
                 return foundRcpt.Id;
             }
             // When no record is found, a lead is created. If CreateLead fails, it returns

@@ -135,6 +135,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                     // A reused list keeps its name and only gets the campaign activity marker
                     // written into its description.
                     listContext.UpdateDescription(CreateCampaignActivityIdString(listToCreate.Id));
+                    listContext.CommitUpdate();
                 }
             }
             CreateSenderReplyAddress(listToCreate.SenderAddress, listToCreate.AnswerAddress, listContext);

@@ -223,7 +223,7 @@ namespace Zaltetia.CRM.PlugIns {
                             campaignActivityFromContext["inx_listid"] = zaltetiaAdapter.UpdateList(campaignActivity);
                             // The list name is refreshed only when the update itself changed it.
                             if (campaignActivityFromContext.Contains("inx_listname")) {
-                                campaignActivityFromContext["inx_listname"] = zaltetiaAdapter.GetListName(campaignActivity.ListId);
+                                campaignActivityFromContext["inx_listname"] = zaltetiaAdapter.GetListName(campaignActivityFromContext.GetAttributeValue<int>("inx_listid"));
                             }
                         }
                     }

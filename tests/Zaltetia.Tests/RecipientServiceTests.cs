@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+using System.Text;
+using Com.Zaltetia.Xpro.Api;
+using Xunit;
+using Zaltetia.CRM.SynchronizationService.Classes;
+using Zaltetia.CRM.SynchronizationService.Logic.Adapter;
+using Zaltetia.CRM.SynchronizationService.Logic.Classes;
+using Zaltetia.CRM.SynchronizationService.WCF;
+using Zaltetia.CRM.SynchronizationService.WinService;
+using XproServer;
+
+namespace Zaltetia.Tests
+{
+    /// <summary>Job 5: the RecipientService hosted the way Zaltetia.CRM.exe hosts it (licence in force), and the work its
+    /// requests do behind the licence check, over Hessian on the XproServer stand-in.</summary>
+    public class RecipientServiceTests
+    {
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void Job5_HostedAsTheServiceDoes_EachRequestEndsInTheLicenceFault()
+        {
+            string url = "http://127.0.0.1:" + FreePort() + "/Zaltetia.CRM/RecipientService", file = Path.GetTempFileName();
+            File.WriteAllText(file, @"<configuration><configSections>
+  <section name='crmConfiguration' type='Zaltetia.CRM.SynchronizationService.AppConfiguration.CrmConfiguration, Zaltetia.CRM.SynchronizationService' />
+  <section name='log4net' type='log4net.Config.Log4NetConfigurationSectionHandler, log4net' /></configSections>
+  <appSettings><add key='RecipientServiceAddress' value='" + url + @"' /></appSettings>
+  <crmConfiguration /><log4net><root><level value='OFF' /></root></log4net></configuration>");
+            var service = new SyncService();
+            service.StartAll(System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(
+                new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = file }, System.Configuration.ConfigurationUserLevel.None));
+            try
+            {
+                // As the Silverlight client sends it: the password encrypted as stored in CRM, no licence signature.
+                Configuration Cfg() => new Configuration { ZaltetiaServerUrl = "http://127.0.0.1:9/", ZaltetiaUser = "api", ZaltetiaPassword = Cryptography.Encrypt("secret"), TechOrgName = "test" };
+                var factory = new ChannelFactory<IRecipientService>(new BasicHttpBinding(), url);
+                IRecipientService client = factory.CreateChannel();
+                foreach (ZaltetiaRequest request in new ZaltetiaRequest[] {
+                    new SynchronizeRecipientsRequest { Configuration = Cfg(), ListId = 10, MarketingList = new MarketingList { Name = "Members" }, Recipients = new[] { new Recipient { Email = "ada@example.org" } } },
+                    new RetrieveReportRequest { Configuration = Cfg(), ListId = 10, ReportLocale = "en-US", ReportTimezone = "Europe/Berlin" },
+                    new DeleteMarketingListRequest { Configuration = Cfg(), ListId = 10, MarketingList = new MarketingList { Name = "Members" } } })
+                {
+                    Assert.Equal("License not valid", Assert.Throws<FaultException<VallaVoFault>>(() => client.Execute(request)).Message);
+                }
+                factory.Close();
+            }
+            finally
+            {
+                service.StopAll();
+                File.Delete(file);
+            }
+        }
+
+        // Behind the licence check: the adapter the requests create, without its constructor, on a Hessian session.
+        const string PlatformState = @"<XproData><User Name='api' Password='secret' />
+  <List Id='10' Name='Spring'><Feature>10000</Feature><Feature>10001</Feature></List>
+  <Attribute Id='3' Name='subscription_10' DataType='10' AttrType='2' ListId='10' FeatureId='10000' />
+  <Attribute Id='4' Name='GUID' DataType='1' MaxLength='80' /><Attribute Id='5' Name='RecipientType' DataType='2' />
+  <Attribute Id='6' Name='LASTNAME' DataType='1' MaxLength='100' />
+  <Recipient Id='101'><Value Name='email'>ada@example.org</Value><Value Name='subscription_10'>2024-05-01T09:30:00</Value></Recipient>
+  <Mailing Id='20' ListId='10' State='64' ContentType='1' Name='May news' Subject='News' Created='2024-05-02T08:00:00' Modified='2024-05-02T08:30:00' Sent='2024-05-02T10:00:00' />
+</XproData>";
+
+        static void OnPlatform(Action<ZaltetiaAdapter, Store> job)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, PlatformState);
+            using (var server = Server.Start(FreePort(), file))
+            {
+                var za = (ZaltetiaAdapter)FormatterServices.GetUninitializedObject(typeof(ZaltetiaAdapter));
+                za.config = new Configuration { ZaltetiaServerUrl = server.Url, ZaltetiaUser = "api", ZaltetiaPassword = "secret", TechOrgName = "test" };
+                za.LogProvider = new NullLogProvider();
+                // What the constructor does with useHessian = true, and the prefix initializer it skips.
+                Field("currentSession").SetValue(za, Session.CreateRemoteSession(server.Url.Replace("http", "hessian"), "api", "secret"));
+                Field("CAMPAIGN_ACTIVITY_PREFIX").SetValue(za, "CampaignActivity: ");
+                using (za) job(za, server.Platform.Store);
+            }
+            File.Delete(file);
+        }
+
+        static FieldInfo Field(string name) => typeof(ZaltetiaAdapter).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+
+        [Fact]
+        public void Job5_BehindTheCheck_SynchronizeRecipients_WritesThemIntoTheList() => OnPlatform((za, store) =>
+        {
+            var id = Guid.NewGuid();
+            var alan = new Recipient { Id = id, Email = "alan@example.org", RecipientType = RecipientType.Lead };
+            alan.Attributes["LASTNAME"] = "Turing";
+            za.SynchronizeRecipients(10, Guid.NewGuid(), new MarketingList { Name = "Members" }, new[] { alan });
+            var row = store.Recipients.Single(r => r.Get(store.EmailAttr) == "alan@example.org");
+            Assert.True(store.InList(row, 10));
+            Assert.Equal(new[] { "Turing", id.ToString(), "4" }, new[] { "LASTNAME", "GUID", "RecipientType" }.Select(a => row.Get(store.AttrByName(a))));
+        });
+
+        [Fact]
+        public void Job5_BehindTheCheck_RetrieveReport_ReturnsTheSentMailingsReportAsBase64() => OnPlatform((za, store) =>
+        {
+            string pdf = Encoding.GetEncoding("ISO-8859-1").GetString(Convert.FromBase64String(za.RetrieveReport(10, "en-US", "Europe/Berlin")));
+            Assert.StartsWith("%PDF-1.4", pdf);
+            Assert.Contains("(Mailing: May news \\(20\\))", pdf);
+        });
+
+        [Fact]
+        public void Job5_BehindTheCheck_DeleteFilter_EmptiesTheListButKeepsTheRecipients() => OnPlatform((za, store) =>
+        {
+            za.DeleteFilter(10, Guid.NewGuid(), new MarketingList { Name = "Members" });
+            Assert.DoesNotContain(store.Recipients, r => store.InList(r, 10));
+            Assert.NotNull(store.Recipient(101));
+        });
+
+        [Fact]
+        public void Job5_BehindTheCheck_AListUnknownToThePlatform_IsRefused() => OnPlatform((za, store) =>
+            Assert.Throws<ListNotFoundException>(() => za.SynchronizeRecipients(77, Guid.NewGuid(), new MarketingList(), new[] { new Recipient { Email = "x@example.org" } })));
+    }
+}

@@ -166,14 +166,6 @@ namespace Zaltetia.Tests
             Assert.True(sync.SyncNeeded(0));
         }
 
-        [Fact(Skip = "Under Mono 6.8 CrmAdapter(OrganizationConfigurationElement) stops first: OrganizationServiceProxy fetches the WSDL "
-            + "(InvalidOperationException: Metadata contains a reference that cannot be resolved), so the licence check is not reached")]
-        public void Synchronize_FromItsStart_EndsInTheLicenceRefusal()
-        {
-            var sync = new Synchronizer(new OrganizationConfigurationElement { Name = "test", ServerUrl = "http://127.0.0.1:9", InstallationType = EInstallationType.OnPremise, Username = "u", Password = "p" });
-            Assert.Equal("License not valid", Assert.Throws<LicenseException>(() => sync.Synchronize()).Message);
-        }
-
         class Log : ILogProvider
         {
             public readonly List<string> Errors = new List<string>();

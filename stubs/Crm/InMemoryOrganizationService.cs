@@ -108,11 +108,13 @@ namespace CrmStandIn
                 query = q;
             }
             var qe = (QueryExpression)query;
-            var link = qe.LinkEntities.SingleOrDefault();   // one inner join at most
-            var rows = records.Where(e => e.LogicalName == qe.EntityName && Matches(e, qe.Criteria)
-                                          && (link == null || Linked(e, link).Any(l => Matches(l, link.LinkCriteria))));
+            var rows = records.Where(e => e.LogicalName == qe.EntityName && Matches(e, qe.Criteria) && Joined(e, qe.LinkEntities));
             return new EntityCollection(rows.Select(e => Copy(e, qe.ColumnSet)).ToList()) { EntityName = qe.EntityName };
         }
+
+        /// <summary>Inner joins, nested ones too: each link has a record joined to e that meets its criteria and its own links.</summary>
+        bool Joined(Entity e, IEnumerable<LinkEntity> links) =>
+            links.All(link => Linked(e, link).Any(l => Matches(l, link.LinkCriteria) && Joined(l, link.LinkEntities)));
 
         /// <summary>The link entity's records joined to e; an activity's parties (its EntityCollection attributes: to, from,
         /// customer) count as activityparty records of it, as CRM keeps them.</summary>

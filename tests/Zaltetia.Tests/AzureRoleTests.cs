@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
 using Xunit;
@@ -18,15 +16,6 @@ namespace Zaltetia.Tests
     /// sleeps 20 s (the roles' own wait for the diagnostics monitor).</summary>
     public class AzureRoleTests
     {
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         static string Settings(params string[] lines)
         {
             var file = Path.GetTempFileName();
@@ -37,7 +26,7 @@ namespace Zaltetia.Tests
         [Fact]
         public void WebRole_HostedRecipientService_AnswersWithLicenceFault()
         {
-            var port = FreePort();
+            var port = TestHost.FreePort();
             var role = RoleRunner.Start(Settings("ServiceType=Zaltetia.CRM.WCF.Azure.RecipientService", "ServicePort=" + port,
                 "TraceListener=Zaltetia.CRM.WCF.Azure.AzureLocalStorageTraceListener"), typeof(WebRole).Assembly.Location, typeof(WebRole).FullName, Path.GetTempPath());
             var host = RoleRunner.Host(role);
@@ -56,7 +45,7 @@ namespace Zaltetia.Tests
         [Fact]
         public void WorkerRole_FirstPass_FailsAtCrmConnection_IsTracedAndLoopGoesOn()
         {
-            var role = RoleRunner.Start(Settings("InstallationType=OnPremise", "Name=ORG", "ServerUrl=http://127.0.0.1:" + FreePort(), "Username=user",
+            var role = RoleRunner.Start(Settings("InstallationType=OnPremise", "Name=ORG", "ServerUrl=http://127.0.0.1:" + TestHost.FreePort(), "Username=user",
                 "Password=" + Cryptography.Encrypt("pw"), "Domain=DOMAIN", "SyncIntervalInMinutes=5"),
                 typeof(SyncWorkerRole).Assembly.Location, typeof(SyncWorkerRole).FullName, Path.GetTempPath());
             var trace = new Lines();

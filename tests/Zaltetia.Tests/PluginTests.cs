@@ -1,11 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.Serialization;
-using Com.Zaltetia.Xpro.Api;
 using CrmStandIn;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Query;
@@ -88,28 +82,9 @@ namespace Zaltetia.Tests
   <Attribute Id=""6"" Name=""LASTNAME"" DataType=""1"" MaxLength=""100"" />
   <Recipient Id=""101""><Value Name=""email"">ada@example.org</Value><Value Name=""LASTNAME"">Lovelace</Value></Recipient></XproData>";
 
-        static Server StartPlatform()
-        {
-            var file = Path.GetTempFileName();
-            File.WriteAllText(file, PlatformState);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return Server.Start(port, file);
-        }
+        static Server StartPlatform() => TestHost.StartPlatform(PlatformState);
 
-        static ZaltetiaAdapter Adapter(Server server)
-        {
-            var za = (ZaltetiaAdapter)FormatterServices.GetUninitializedObject(typeof(ZaltetiaAdapter));
-            za.config = new Configuration { ZaltetiaServerUrl = server.Url, ZaltetiaUser = "api", ZaltetiaPassword = "secret", TechOrgName = "test" };
-            za.LogProvider = new NullLogProvider();
-            Field("currentSession").SetValue(za, Session.CreateRemoteSession(server.Url, "api", "secret"));
-            Field("CAMPAIGN_ACTIVITY_PREFIX").SetValue(za, "CampaignActivity: ");   // its initializer is skipped with the constructor
-            return za;
-        }
-
-        static FieldInfo Field(string name) => typeof(ZaltetiaAdapter).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        static ZaltetiaAdapter Adapter(Server server) => TestHost.Adapter(server);
 
         [Fact]
         public void Job1_BehindTheCheck_CreatesTheListAndReadsItsName()

@@ -1,13 +1,7 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Text;
-using Com.Zaltetia.Xpro.Api;
 using Xunit;
 using Zaltetia.CRM.SynchronizationService.Classes;
 using Zaltetia.CRM.SynchronizationService.Logic.Adapter;
@@ -22,27 +16,11 @@ namespace Zaltetia.Tests
     /// requests do behind the licence check, over Hessian on the XproServer stand-in.</summary>
     public class RecipientServiceTests
     {
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
         [Fact]
         public void Job5_HostedAsTheServiceDoes_EachRequestEndsInTheLicenceFault()
         {
-            string url = "http://127.0.0.1:" + FreePort() + "/Zaltetia.CRM/RecipientService", file = Path.GetTempFileName();
-            File.WriteAllText(file, @"<configuration><configSections>
-  <section name='crmConfiguration' type='Zaltetia.CRM.SynchronizationService.AppConfiguration.CrmConfiguration, Zaltetia.CRM.SynchronizationService' />
-  <section name='log4net' type='log4net.Config.Log4NetConfigurationSectionHandler, log4net' /></configSections>
-  <appSettings><add key='RecipientServiceAddress' value='" + url + @"' /></appSettings>
-  <crmConfiguration /><log4net><root><level value='OFF' /></root></log4net></configuration>");
-            var service = new SyncService();
-            service.StartAll(System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(
-                new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = file }, System.Configuration.ConfigurationUserLevel.None));
+            string url = "http://127.0.0.1:" + TestHost.FreePort() + "/Zaltetia.CRM/RecipientService";
+            var service = TestHost.StartRecipientService(url);
             try
             {
                 // As the Silverlight client sends it: the password encrypted as stored in CRM, no licence signature.
@@ -61,7 +39,6 @@ namespace Zaltetia.Tests
             finally
             {
                 service.StopAll();
-                File.Delete(file);
             }
         }
 
@@ -77,22 +54,10 @@ namespace Zaltetia.Tests
 
         static void OnPlatform(Action<ZaltetiaAdapter, Store> job)
         {
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, PlatformState);
-            using (var server = Server.Start(FreePort(), file))
-            {
-                var za = (ZaltetiaAdapter)FormatterServices.GetUninitializedObject(typeof(ZaltetiaAdapter));
-                za.config = new Configuration { ZaltetiaServerUrl = server.Url, ZaltetiaUser = "api", ZaltetiaPassword = "secret", TechOrgName = "test" };
-                za.LogProvider = new NullLogProvider();
-                // What the constructor does with useHessian = true, and the prefix initializer it skips.
-                Field("currentSession").SetValue(za, Session.CreateRemoteSession(server.Url.Replace("http", "hessian"), "api", "secret"));
-                Field("CAMPAIGN_ACTIVITY_PREFIX").SetValue(za, "CampaignActivity: ");
-                using (za) job(za, server.Platform.Store);
-            }
-            File.Delete(file);
+            using (var server = TestHost.StartPlatform(PlatformState))
+            using (var za = TestHost.Adapter(server, hessian: true))
+                job(za, server.Platform.Store);
         }
-
-        static FieldInfo Field(string name) => typeof(ZaltetiaAdapter).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
 
         [Fact]
         public void Job5_BehindTheCheck_SynchronizeRecipients_WritesThemIntoTheList() => OnPlatform((za, store) =>

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Browser;
 using CrmStandIn;
@@ -26,29 +23,14 @@ namespace Zaltetia.Tests
     {
         const int Timeout = 10000;
 
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
 
         /// <summary>CRM holds an active configuration pointing at the RecipientService, one field mapping, and a campaign
         /// activity whose list "Spring" has a contact with e-mail and one without; another list's member stands apart.
         /// The page is the web resource opened on that activity.</summary>
         static void InCrm(Action<InMemoryOrganizationService, Guid> job)
         {
-            string url = "http://127.0.0.1:" + FreePort() + "/Zaltetia.CRM/RecipientService", file = Path.GetTempFileName();
-            File.WriteAllText(file, @"<configuration><configSections>
-  <section name='crmConfiguration' type='Zaltetia.CRM.SynchronizationService.AppConfiguration.CrmConfiguration, Zaltetia.CRM.SynchronizationService' />
-  <section name='log4net' type='log4net.Config.Log4NetConfigurationSectionHandler, log4net' /></configSections>
-  <appSettings><add key='RecipientServiceAddress' value='" + url + @"' /></appSettings>
-  <crmConfiguration /><log4net><root><level value='OFF' /></root></log4net></configuration>");
-            var service = new SyncService();
-            service.StartAll(System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(
-                new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = file }, System.Configuration.ConfigurationUserLevel.None));
+            string url = "http://127.0.0.1:" + TestHost.FreePort() + "/Zaltetia.CRM/RecipientService";
+            var service = TestHost.StartRecipientService(url);
             var crm = new InMemoryOrganizationService();
             var config = crm.Create(new Entity("inx_zaltetiaconfiguration") { ["statecode"] = new OptionSetValue(0), ["inx_name"] = "Zaltetia",
                 ["inx_recipientserviceendpointaddress"] = url, ["inx_zaltetiaserverurl"] = "http://127.0.0.1:9/", ["inx_zaltetiauser"] = "api",
@@ -63,7 +45,7 @@ namespace Zaltetia.Tests
                 foreach (var contact in new[] { new Entity("contact") { ["emailaddress1"] = email, ["lastname"] = name + "'s" }, new Entity("contact") { ["lastname"] = "No e-mail" } })
                     crm.Create(new Entity("listmember") { ["entityid"] = new EntityReference("contact", crm.Create(contact)), ["listid"] = new EntityReference("list", list) });
             }
-            int port = FreePort();
+            int port = TestHost.FreePort();
             try
             {
                 using (new OrganizationServiceHost(crm, port))
@@ -77,7 +59,6 @@ namespace Zaltetia.Tests
             finally
             {
                 service.StopAll();
-                File.Delete(file);
             }
         }
 

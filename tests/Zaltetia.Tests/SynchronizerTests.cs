@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.Serialization;
-using Com.Zaltetia.Xpro.Api;
 using CrmStandIn;
 using Microsoft.Xrm.Sdk;
 using Xunit;
@@ -71,24 +65,14 @@ namespace Zaltetia.Tests
         /// <summary>Runs passes on the two stand-ins, with the platform adapter built behind the licence check.</summary>
         static void Pass(InMemoryOrganizationService org, Action<Server> check, int passes = 1, ILogProvider log = null)
         {
-            var file = Path.GetTempFileName();
-            File.WriteAllText(file, Platform);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            using (var server = Server.Start(port, file))
+            using (var server = TestHost.StartPlatform(Platform))
             {
                 for (int i = 0; i < passes; i++)
                 {
                     var crm = new CrmAdapter(org, "test");
                     var config = crm.RetrieveConfiguration();
-                    using (var za = (ZaltetiaAdapter)FormatterServices.GetUninitializedObject(typeof(ZaltetiaAdapter)))
+                    using (var za = TestHost.Adapter(server, config))
                     {
-                        za.config = config;
-                        za.LogProvider = new NullLogProvider();
-                        Field("currentSession").SetValue(za, Session.CreateRemoteSession(server.Url, "api", "secret"));
-                        Field("CAMPAIGN_ACTIVITY_PREFIX").SetValue(za, "CampaignActivity: ");
                         var sync = new Synchronizer(new OrganizationConfigurationElement());
                         if (log != null) sync.LogProvider = log;
                         sync.Synchronize(crm, za, config);
@@ -96,10 +80,8 @@ namespace Zaltetia.Tests
                 }
                 check(server);
             }
-            File.Delete(file);
         }
 
-        static FieldInfo Field(string name) => typeof(ZaltetiaAdapter).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         static Entity Get(InMemoryOrganizationService org, string entity, Guid id) => org.Records.Single(r => r.LogicalName == entity && r.Id == id);
         static IEnumerable<Entity> All(InMemoryOrganizationService org, string entity) => org.Records.Where(r => r.LogicalName == entity);
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using Com.Zaltetia.Xpro.Api;
@@ -57,11 +55,7 @@ namespace Zaltetia.Tests
         public XproFixture()
         {
             File.WriteAllText(file, Data);
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            server = XproServer.Server.Start(port, file);
+            server = XproServer.Server.Start(TestHost.FreePort(), file);
             Url = server.Url;
         }
 

@@ -88,6 +88,7 @@ namespace CrmStandIn
         {
             var e = Copy(entity, null);
             if (e.Id == Guid.Empty) e.Id = Guid.NewGuid();
+            if (!e.Contains("statecode")) e["statecode"] = new OptionSetValue(0);   // CRM starts every record in its first state
             return Add(e);
         }
 

@@ -33,8 +33,8 @@ namespace Zaltetia.Tests
     + Rcpt(104, "hedy@example.org", null, 0, "Lamarr") + Rcpt(105, "gone@example.org", Gone, 2, "Gone", false) + @"
   <Mailing Id='20' ListId='10' State='64' ContentType='2' Name='May' Subject='May news' Created='2024-05-02T08:00:00' Sent='2024-05-02T10:00:00'>
     <PlainText>Hello</PlainText><HtmlText>&lt;p&gt;Hello&lt;/p&gt;</HtmlText></Mailing>
-  <Link Id='30' MailingId='20' Type='0' Name='offer' Url='https://example.org/offer' />
-  <Click Id='40' LinkId='30' RecipientId='101' Date='2024-05-02T11:00:00' /><Click Id='41' LinkId='30' RecipientId='105' Date='2024-05-02T11:05:00' />
+  <Link Id='30' MailingId='20' Type='0' Name='offer' Url='https://example.org/offer' /><Link Id='31' MailingId='20' Type='0' Name='shop' Url='https://example.org/shop' />
+  <Click Id='40' LinkId='30' RecipientId='101' Date='2024-05-02T11:00:00' /><Click Id='43' LinkId='31' RecipientId='101' Date='2024-05-02T11:30:00' /><Click Id='41' LinkId='30' RecipientId='105' Date='2024-05-02T11:05:00' />
   <Click Id='42' LinkId='30' RecipientId='101' Date='2024-05-01T11:00:00' />
   <Bounce Id='50' RecipientId='101' ListId='10' MailingId='20' Category='0' Date='2024-05-02T10:05:00' Email='ada@example.org' />
   <Bounce Id='51' RecipientId='105' ListId='10' MailingId='20' Category='1' Date='2024-05-02T10:06:00' Email='gone@example.org' />
@@ -101,7 +101,7 @@ namespace Zaltetia.Tests
                 var response = Assert.Single(All(org, "campaignresponse"));
                 Assert.Equal(Ada, response.GetAttributeValue<EntityCollection>("customer").Entities[0].GetAttributeValue<EntityReference>("partyid").Id);
                 Assert.Equal(CampaignId, response.GetAttributeValue<EntityReference>("regardingobjectid").Id);
-                Assert.Equal("offer - https://example.org/offer (inx30)", response["description"]);
+                Assert.Equal("offer - https://example.org/offer (inx30)" + Environment.NewLine + "shop - https://example.org/shop (inx31)", response["description"]);   // Ada's two clicks, one response
 
                 Assert.True((bool)Get(org, "lead", Alan)["donotbulkemail"]);
                 Assert.Equal((1, true), ((int)Get(org, "contact", Ada)["inx_hardbounce"], (bool)Get(org, "contact", Ada)["inx_emailinvalid"]));

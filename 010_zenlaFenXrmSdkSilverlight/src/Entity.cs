@@ -31,6 +31,8 @@ namespace zenlaFen.Xrm.Sdk.Silverlight
 
         public int GetInteger(string name) => (int?)Get(name) ?? 0;
 
+        public bool GetBoolean(string name) => (bool?)Get(name) ?? false;
+
         public DateTime GetDate(string name) => (DateTime?)Get(name) ?? default(DateTime);
 
         /// <summary>The numeric value of an option set attribute.</summary>

@@ -60,6 +60,8 @@ namespace zenlaFen.Xrm.Sdk.Silverlight
     public enum ConditionOperator
     {
         [EnumMember] Equal = 0,
+        [EnumMember] NotEqual = 1,
+        [EnumMember] Like = 6,
         [EnumMember] NotNull = 13
     }
 

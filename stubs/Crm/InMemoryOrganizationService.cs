@@ -1,10 +1,12 @@
 // Stands in for Dynamics CRM's organization service (Microsoft.Xrm.Sdk.IOrganizationService), a host program that can't be had:
-// records held in memory, loaded from and saved to a plain XML data file. It does only what CrmAdapter and the plug-ins send.
+// records held in memory, loaded from and saved to a plain XML data file. It does only what CrmAdapter, the plug-ins and the
+// Silverlight client send.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Microsoft.Crm.Sdk.Messages;
 using Microsoft.Xrm.Sdk;
@@ -138,6 +140,8 @@ namespace CrmStandIn
                 case ConditionOperator.NotNull: return value != null;
                 case ConditionOperator.Equal: return value != null && Same(value, Wanted(c));
                 case ConditionOperator.NotEqual: return value != null && !Same(value, Wanted(c));   // CRM leaves out nulls here too
+                case ConditionOperator.Like: return value is string text && Regex.IsMatch(text,
+                    "^" + Regex.Escape((string)Wanted(c)).Replace("%", ".*").Replace("_", ".") + "$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 default: throw new NotSupportedException("Condition operator " + c.Operator);
             }
         }
@@ -151,7 +155,8 @@ namespace CrmStandIn
 
         static object Get(Entity e, string name) => Plain(e.GetAttributeValue<object>(name));
         static object Plain(object v) => v is EntityReference r ? r.Id : v is OptionSetValue o ? o.Value : v is Money m ? m.Value : v;
-        static bool Same(object a, object b) => a is string s && b is string t ? string.Equals(s, t, StringComparison.OrdinalIgnoreCase) : a.Equals(b);
+        static bool Same(object a, object b) => a is string s && b is string t ? string.Equals(s, t, StringComparison.OrdinalIgnoreCase)
+            : a.Equals(b) || b is string text && Convert.ToString(a, CultureInfo.InvariantCulture) == text;   // FetchXML's values are text
 
         public OrganizationResponse Execute(OrganizationRequest request)
         {
@@ -178,9 +183,30 @@ namespace CrmStandIn
                     var described = new RetrieveEntityResponse();
                     described.Results["EntityMetadata"] = entityMetadata;
                     return described;
+                case FetchXmlToQueryExpressionRequest fetch:
+                    var converted = new FetchXmlToQueryExpressionResponse();
+                    converted.Results["Query"] = FromFetchXml(fetch.FetchXml);
+                    return converted;
                 default:
                     throw new NotSupportedException("Request " + request.RequestName);
             }
+        }
+
+        static readonly Dictionary<string, ConditionOperator> FetchOperators = new Dictionary<string, ConditionOperator>
+            { ["eq"] = ConditionOperator.Equal, ["ne"] = ConditionOperator.NotEqual, ["like"] = ConditionOperator.Like, ["not-null"] = ConditionOperator.NotNull };
+
+        /// <summary>FetchXML of one entity with its attributes and its filter's conditions (eq, ne, like, not-null) as a QueryExpression.</summary>
+        static QueryExpression FromFetchXml(string fetchXml)
+        {
+            var entity = XElement.Parse(fetchXml).Element("entity");
+            var query = new QueryExpression((string)entity.Attribute("name"))
+                { ColumnSet = new ColumnSet(entity.Elements("attribute").Select(a => (string)a.Attribute("name")).ToArray()) };
+            foreach (var c in entity.Elements("filter").Elements("condition"))
+            {
+                var values = c.Attribute("value") == null ? new object[0] : new object[] { (string)c.Attribute("value") };
+                query.Criteria.AddCondition((string)c.Attribute("attribute"), FetchOperators[(string)c.Attribute("operator")], values);
+            }
+            return query;
         }
 
         public void Delete(string entityName, Guid id) => throw new NotSupportedException();

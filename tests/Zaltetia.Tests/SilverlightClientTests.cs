@@ -1,5 +1,4 @@
 using System;
-using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
 using System.Windows.Browser;
@@ -8,12 +7,8 @@ using Microsoft.Xrm.Sdk;
 using Xunit;
 using Zaltetia.CRM.SynchronizationService.Classes;
 using Zaltetia.CRM.SynchronizationService.Logic.Classes;
-using Zaltetia.CRM.SynchronizationService.WCF;
-using Zaltetia.CRM.SynchronizationService.WinService;
 using Zaltetia.CRM.SynchronizeRecipients;
-using Zaltetia.CRM.SynchronizeRecipients.Adapters;
-using Zaltetia.CRM.SynchronizeRecipients.RecipientServiceReference;
-using X = zenlaFen.Xrm.Sdk.Silverlight;
+using Zaltetia.CRM.SynchronizeRecipients.HandledExceptions;
 
 namespace Zaltetia.Tests
 {
@@ -24,8 +19,9 @@ namespace Zaltetia.Tests
         const int Timeout = 10000;
 
 
-        /// <summary>CRM holds an active configuration pointing at the RecipientService, one field mapping, and a campaign
-        /// activity whose list "Spring" has a contact with e-mail and one without; another list's member stands apart.
+        /// <summary>CRM holds an active configuration pointing at the RecipientService, field mappings for contacts, for leads and
+        /// for both, and a campaign activity with two lists: the static "Spring" has a contact with e-mail and one without, and
+        /// the dynamic "Engines" selects leads by its query; another activity's list stands apart.
         /// The page is the web resource opened on that activity.</summary>
         static void InCrm(Action<InMemoryOrganizationService, Guid> job)
         {
@@ -35,16 +31,27 @@ namespace Zaltetia.Tests
             var config = crm.Create(new Entity("inx_zaltetiaconfiguration") { ["statecode"] = new OptionSetValue(0), ["inx_name"] = "Zaltetia",
                 ["inx_recipientserviceendpointaddress"] = url, ["inx_zaltetiaserverurl"] = "http://127.0.0.1:9/", ["inx_zaltetiauser"] = "api",
                 ["inx_zaltetiapassword"] = Cryptography.Encrypt("secret") });
-            crm.Create(new Entity("inx_zaltetiafieldmapping") { ["statecode"] = new OptionSetValue(0), ["inx_zaltetiaconfigurationid"] = new EntityReference("inx_zaltetiaconfiguration", config),
-                ["inx_name"] = "lastname", ["inx_zaltetianame"] = "LASTNAME", ["inx_type"] = new OptionSetValue(121550000), ["inx_entity"] = new OptionSetValue(121550001) });
+            foreach (var (crmName, name, type, entity) in new[] { ("lastname", "LASTNAME", 121550000, 121550001), ("companyname", "COMPANY", 121550000, 121550002), ("preferredcontactmethodcode", "CONTACTBY", 121550001, 0) })
+            {
+                var mapping = new Entity("inx_zaltetiafieldmapping") { ["statecode"] = new OptionSetValue(0), ["inx_zaltetiaconfigurationid"] = new EntityReference("inx_zaltetiaconfiguration", config),
+                    ["inx_name"] = crmName, ["inx_zaltetianame"] = name, ["inx_type"] = new OptionSetValue(type) };
+                if (entity != 0) mapping["inx_entity"] = new OptionSetValue(entity);   // none: every kind of member
+                crm.Create(mapping);
+            }
             var activity = crm.Create(new Entity("campaignactivity") { ["subject"] = "May news", ["inx_listid"] = 10 });
             foreach (var (name, email, activityId) in new[] { ("Spring", "ada@example.org", activity), ("Autumn", "eve@example.org", Guid.NewGuid()) })
             {
                 var list = crm.Create(new Entity("list") { ["listname"] = name, ["createdfromcode"] = new OptionSetValue(2), ["type"] = false });
                 crm.Create(new Entity("campaignactivityitem") { ["itemid"] = list, ["campaignactivityid"] = new EntityReference("campaignactivity", activityId) });
-                foreach (var contact in new[] { new Entity("contact") { ["emailaddress1"] = email, ["lastname"] = name + "'s" }, new Entity("contact") { ["lastname"] = "No e-mail" } })
+                foreach (var contact in new[] { new Entity("contact") { ["emailaddress1"] = email, ["lastname"] = name + "'s", ["preferredcontactmethodcode"] = new OptionSetValue(2) }, new Entity("contact") { ["lastname"] = "No e-mail" } })
                     crm.Create(new Entity("listmember") { ["entityid"] = new EntityReference("contact", crm.Create(contact)), ["listid"] = new EntityReference("list", list) });
             }
+            var engines = crm.Create(new Entity("list") { ["listname"] = "Engines", ["createdfromcode"] = new OptionSetValue(4), ["type"] = true, ["query"] = "<fetch><entity name='lead'><attribute name='leadid' />"
+                + "<filter type='and'><condition attribute='statecode' operator='eq' value='0' /><condition attribute='companyname' operator='like' value='%engines' /></filter></entity></fetch>" });
+            crm.Create(new Entity("campaignactivityitem") { ["itemid"] = engines, ["campaignactivityid"] = new EntityReference("campaignactivity", activity) });
+            crm.Create(new Entity("lead") { ["emailaddress1"] = "charles@example.org", ["companyname"] = "Analytical Engines" });
+            crm.Create(new Entity("lead") { ["companyname"] = "Difference Engines" });
+            crm.Create(new Entity("lead") { ["emailaddress1"] = "joseph@example.org", ["companyname"] = "Looms" });
             int port = TestHost.FreePort();
             try
             {
@@ -62,15 +69,6 @@ namespace Zaltetia.Tests
             }
         }
 
-        static T Wait<T>(Action<AsyncCallback> begin, Func<IAsyncResult, T> end)
-        {
-            IAsyncResult result = null;
-            var done = new ManualResetEvent(false);
-            begin(r => { result = r; done.Set(); });
-            Assert.True(done.WaitOne(Timeout));
-            return end(result);
-        }
-
         [Fact]
         public void Job6A_GetReport_ShowsTheLicenceFaultAndSavesNoNote() => InCrm((crm, activity) =>
         {
@@ -86,38 +84,31 @@ namespace Zaltetia.Tests
         });
 
         [Fact]
-        public void Job6B_SynchronizeMembers_SendsTheListsMembersWithEMail_AndGetsTheLicenceFault() => InCrm((crm, activity) =>
+        public void Job6B_SynchronizeMembers_LoadsTheListsMembersWithEMail_AndSendsThemIntoTheLicenceFault() => InCrm((crm, activity) =>
         {
-            var helper = new CrmHelperBase();
-            var configurations = new ZaltetiaConfigurationAdapter(helper);
-            var activities = new CampaignActivityAdapter(helper);
-            var lists = new ListAdapter(helper);
-            var config = Wait(cb => configurations.BeginRetrieveConfiguration(cb, null), configurations.EndRetrieveConfiguration);
-            int listId = Wait(cb => activities.BeginRetrieve(activity, cb, null), activities.EndRetrieve).GetInteger("inx_listid");
-            var list = Assert.Single(Wait(cb => activities.BeginRetrieveLists(new CampaignActivityAdapter.RetrieveListsRequest { Id = activity,
-                PageInfo = new X.PagingInfo { Count = 50, PageNumber = 1 } }, cb, null), activities.EndRetrieveLists).Entities);
-            var membersQuery = new ListAdapter.RetrieveMembersQueryRequest("contact") { Id = list.Id, PageInfo = new X.PagingInfo { Count = 50, PageNumber = 1 } };
-            foreach (var mapping in config.Attributes) membersQuery.ColumnSet.AddColumn(mapping.CrmName);
-            var query = Wait(cb => lists.BeginRetrieveMembersQuery(membersQuery, cb, null), ListAdapter.EndRetrieveMembersQuery);
-            var members = Wait(cb => lists.BeginRetrieveMembers(new ListAdapter.RetrieveMembersRequest("contact") { Query = query }, cb, null), ListAdapter.EndRetrieveMembers);
-            var marketingList = new MyMarketingList { Id = list.Id, EntityName = "list", Name = list.GetString("listname"), RecipientType = RecipientType.Contact,
-                Recipients = new ObservableCollection<Recipient>(members.Entities.Select(m =>
-                {
-                    var recipient = new Recipient { Id = m.Id, EntityName = "contact", Email = m.GetString("emailaddress1"), RecipientType = RecipientType.Contact };
-                    foreach (var mapping in config.Attributes) recipient.Attributes[mapping.ZaltetiaName] = m.GetString(mapping.CrmName);
-                    return recipient;
-                })) };
-            var request = new SynchronizeRecipientsRequest { Configuration = config, MarketingList = marketingList.MarketingList, Recipients = marketingList.Recipients,
-                ListId = listId, CampaignActivityId = activity };
-            Assert.Equal(new[] { "ada@example.org LASTNAME=Spring's" }, request.Recipients.Select(r => r.Email + " " + string.Join(",", r.Attributes.Select(a => a.Key + "=" + a.Value))));
+            var page = new MainViewModel();
+            SpinWait.SpinUntil(() => page.SynchronizeRecipientsCommand.CanExecute(null) || page.LastError != null, Timeout);
+            Assert.Null(page.LastError);
+            // Spring is static, Engines dynamic (its query drops Joseph); members without e-mail are left out
+            Assert.Equal(new[] { "Spring Contact: contact ada@example.org LASTNAME=Spring's CONTACTBY=2", "Engines Lead: lead charles@example.org COMPANY=Analytical Engines CONTACTBY=" },
+                page.MarketingLists.Select(l => l.Name + " " + l.RecipientType + ": " + string.Join("; ", l.Recipients.Select(r =>
+                    r.EntityName + " " + r.Email + " " + string.Join(" ", r.Attributes.Select(a => a.Key + "=" + a.Value))))));
+            Assert.All(page.MarketingLists.SelectMany(l => l.Recipients), r => Assert.Contains(crm.Records, e => e.Id == r.Id && e.GetAttributeValue<string>("emailaddress1") == r.Email));
 
-            Exception error = null;
-            var done = new ManualResetEvent(false);
-            var client = RecipientServiceClientWrapper.CreateRecipientServiceClient(config);
-            client.ExecuteCompleted += (s, e) => { error = e.Error; done.Set(); };
-            client.ExecuteAsync(request, null);
-            Assert.True(done.WaitOne(Timeout));
-            Assert.Equal("License not valid", error?.Message);
+            page.SynchronizeRecipientsCommand.Execute(null);
+            SpinWait.SpinUntil(() => !page.IsBusy, Timeout);
+            Assert.Contains("License not valid", page.LastError);
+            Assert.True(page.SynchronizeRecipientsCommand.CanExecute(null));
+        });
+
+        [Fact]
+        public void Job6B_AnActivityWithoutMarketingLists_ShowsMembersNotFound() => InCrm((crm, activity) =>
+        {
+            HtmlPage.Document.QueryString["id"] = crm.Create(new Entity("campaignactivity") { ["inx_listid"] = 11 }).ToString("B");
+            var page = new MainViewModel();
+            SpinWait.SpinUntil(() => page.LastError != null, Timeout);
+            Assert.Equal(new MembersNotFoundException().Message, page.LastError);
+            Assert.False(page.SynchronizeRecipientsCommand.CanExecute(null));
         });
     }
 }

@@ -1,7 +1,7 @@
 namespace My.Resources
 {
     /// <summary>
-    /// The client's texts (the report panel and the note it saves).
+    /// The client's texts (the report panel, the note it saves, and the main panel).
     /// </summary>
     public static class Strings
     {
@@ -26,5 +26,17 @@ namespace My.Resources
         public static string SavingReportMsg => "Saving the report...";
 
         public static string CreatedSuccessfully => "The report was saved as a note on the campaign activity.";
+
+        public static string SynchronizeRecipientsHeader => "Send the members of this campaign activity's marketing lists to its mailing list";
+
+        public static string ButtonSynchronizeRecipientsCaption => "Send members";
+
+        public static string RetrievingListsMsg => "Loading the marketing lists...";
+
+        public static string RetrievingMembersMsg => "Loading the members of the marketing lists...";
+
+        public static string SynchronizingRecipientsMsg => "Sending the members to the mailing list...";
+
+        public static string SynchronizedSuccessfully => "The members were sent to the mailing list.";
     }
 }

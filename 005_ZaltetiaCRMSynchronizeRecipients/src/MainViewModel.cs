@@ -259,6 +259,7 @@ public class MainViewModel : INotifyPropertyChanged
             var marketingList = (MyMarketingList)state[1];
             var request = (ListAdapter.RetrieveMembersRequest)state[2];
             var members = ListAdapter.EndRetrieveMembers(asyncResult);
+            var mappings = Mappings(marketingList.RecipientType).ToList();
 
             foreach (var entity in members.Entities)
             {
@@ -269,7 +270,7 @@ public class MainViewModel : INotifyPropertyChanged
                 }
 
                 var recipient = new Recipient { Id = entity.Id, EntityName = request.EntityName, Email = email, RecipientType = marketingList.RecipientType };
-                foreach (var mapping in Mappings(marketingList.RecipientType))
+                foreach (var mapping in mappings)
                 {
                     recipient.Attributes[mapping.ZaltetiaName] = mapping.DataType != FieldType.OptionSet
                         ? entity.GetString(mapping.CrmName)

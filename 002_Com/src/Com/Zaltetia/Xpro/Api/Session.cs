@@ -184,6 +184,12 @@ namespace Com.Zaltetia.Xpro.Api
 			} else if (applicationUrl.StartsWith("hessians://")) {
 				applicationUrl = applicationUrl.Replace("hessians://", "https://");
 				implClass = typeof(HessianSession);
+			} else if (applicationUrl.StartsWith("soap://")) {
+				applicationUrl = "http://" + applicationUrl.Substring("soap://".Length);
+				implClass = typeof(SOAPSession);
+			} else if (applicationUrl.StartsWith("soaps://")) {
+				applicationUrl = "https://" + applicationUrl.Substring("soaps://".Length);
+				implClass = typeof(SOAPSession);
 			} else {
 				implClass = typeof(SOAPSession);
 			}
@@ -233,6 +239,12 @@ namespace Com.Zaltetia.Xpro.Api
 			} else if (applicationUrl.StartsWith("hessians://")) {
 				applicationUrl = applicationUrl.Replace("hessians://", "https://");
 				implClass = typeof(HessianSession);
+			} else if (applicationUrl.StartsWith("soap://")) {
+				applicationUrl = "http://" + applicationUrl.Substring("soap://".Length);
+				implClass = typeof(SOAPSession);
+			} else if (applicationUrl.StartsWith("soaps://")) {
+				applicationUrl = "https://" + applicationUrl.Substring("soaps://".Length);
+				implClass = typeof(SOAPSession);
 			} else {
 				implClass = typeof(SOAPSession);
 			}
@@ -263,6 +275,12 @@ namespace Com.Zaltetia.Xpro.Api
 			} else if (applicationUrl.StartsWith("hessians://")) {
 				applicationUrl = applicationUrl.Replace("hessians://", "https://");
 				implClass = typeof(HessianSession);
+			} else if (applicationUrl.StartsWith("soap://")) {
+				applicationUrl = "http://" + applicationUrl.Substring("soap://".Length);
+				implClass = typeof(SOAPSession);
+			} else if (applicationUrl.StartsWith("soaps://")) {
+				applicationUrl = "https://" + applicationUrl.Substring("soaps://".Length);
+				implClass = typeof(SOAPSession);
 			} else {
 				implClass = typeof(SOAPSession);
 			}

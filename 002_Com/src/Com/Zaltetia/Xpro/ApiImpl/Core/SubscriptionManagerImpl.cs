@@ -191,7 +191,7 @@ internal class SubscriptionManagerImpl : SubscriptionManager
 		}
         catch(SoapException ex) {
 			sc.notify(ex);
-			return ProcessResult.PROCESS_ACTIVATION_SUCCESSFULLY;
+			throw;
         }
     }
     [ComVisibleAttribute(true)]

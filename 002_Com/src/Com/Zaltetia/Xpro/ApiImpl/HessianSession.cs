@@ -378,9 +378,8 @@ namespace Com.Zaltetia.Xpro.ApiImpl
 			
 			proxyFactory.SerializerFactory = serializerFactory;
 			
-			// This list registers fewer services than the other constructors. ApproverService,
-			// TestrecipientService and UnsubscriberService are not in serviceMap for a token
-			// session.
+			// This list registers the same services as the other constructors, so every service
+			// is in serviceMap for a token session too.
 			try {
 			
 				serviceMap = new Hashtable();
@@ -401,6 +400,9 @@ namespace Com.Zaltetia.Xpro.ApiImpl
 				serviceMap.Add("MailingTemplateService", (MailingTemplateServiceSoap) proxyFactory.Create(typeof(MailingTemplateServiceSoap), hessianServiceUrl + "MailingTemplateService"));
 				serviceMap.Add("DesignTemplateService", (DesignTemplateServiceSoap) proxyFactory.Create(typeof(DesignTemplateServiceSoap), hessianServiceUrl + "DesignTemplateService"));
 				serviceMap.Add("Bounce2Service", (Bounce2ServiceSoap) proxyFactory.Create(typeof(Bounce2ServiceSoap), hessianServiceUrl + "Bounce2Service"));
+				serviceMap.Add("ApproverService", (ApproverServiceSoap) proxyFactory.Create(typeof(ApproverServiceSoap), hessianServiceUrl + "ApproverService"));
+				serviceMap.Add("TestrecipientService", (TestrecipientServiceSoap) proxyFactory.Create(typeof(TestrecipientServiceSoap), hessianServiceUrl + "TestrecipientService"));
+				serviceMap.Add("UnsubscriberService", (UnsubscriberServiceSoap) proxyFactory.Create(typeof(UnsubscriberServiceSoap), hessianServiceUrl + "UnsubscriberService"));
 				serviceMap.Add("PluginService", (PluginServiceSoap) proxyFactory.Create(typeof(PluginServiceSoap), hessianServiceUrl + "PluginService"));
 			} catch(Exception e) {
 				throw new APIException("SOAP Service: "+e.Message, e);

@@ -32,7 +32,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction {
                new string[] {
                   listContextId.ToString(),
                   mailingId.ToString(),
-                  SendMailCmdType.SPECIFIC_MAILING + ""
+                  ((int)SendMailCmdType.SPECIFIC_MAILING).ToString()
                }
             );
       }
@@ -47,7 +47,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction {
          data.keys = TConvert.convert(new int[] {1, 2, 3});
          data.values =
             TConvert.convert(
-               new string[] { listContextId.ToString(), "0", SendMailCmdType.LAST_MAILING + "" }
+               new string[] { listContextId.ToString(), "0", ((int)SendMailCmdType.LAST_MAILING).ToString() }
             );
       }
 

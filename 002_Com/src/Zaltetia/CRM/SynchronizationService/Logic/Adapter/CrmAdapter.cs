@@ -48,6 +48,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             crmProxy = organizationService;
 
             this.techOrgName = organization;
+            LogProvider = new NullLogProvider();
         }
 
         public CrmAdapter(AppConfiguration.OrganizationConfigurationElement crmConfig)
@@ -95,6 +96,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             crmProxy = organizationService;
 
             this.techOrgName = crmConfig.Name;
+            LogProvider = new NullLogProvider();
         }
 
         private Configuration _zaltetiaConfig = null;

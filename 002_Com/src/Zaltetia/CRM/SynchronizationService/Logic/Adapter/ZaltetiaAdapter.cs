@@ -539,7 +539,8 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
         Recipient newItem = new Recipient();
         if (!isWebRegistered)
         {
-          newItem.Id = new Guid(rrs.GetString(rmd.GetUserAttribute("GUID")));
+          string guidText = rrs.GetString(rmd.GetUserAttribute("GUID"));
+          newItem.Id = string.IsNullOrEmpty(guidText) ? Guid.Empty : new Guid(guidText);
           switch (rrs.GetInteger(rmd.GetUserAttribute("RecipientType")).value)
           {
             case 0: newItem.RecipientType = RecipientType.Unknown; break;
@@ -744,7 +745,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
         if (bounce.GetRecipientState() == Com.Zaltetia.Xpro.Api.Bounce.RecipientState.EXISTANT)
         {
           string recipientId = bounce.GetString(requestedRecipientAttributes[0]);
-          if (recipientId != null)
+          if (!string.IsNullOrEmpty(recipientId))
           {
             // set recipient type
             switch (bounce.GetInteger(requestedRecipientAttributes[1]).value)
@@ -790,7 +791,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             continue;
           }
           string recipientId = subscriptionLogEntrys.GetString(requestedRecipientAttributes[0]);
-          if (recipientId != null)
+          if (!string.IsNullOrEmpty(recipientId))
           {
             Recipient newUnsubscriber = new Recipient();
             newUnsubscriber.Id = new Guid(recipientId);

@@ -51,6 +51,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             credentials.Windows.ClientCredential.Password = password;
             var proxy = new OrganizationServiceProxy(organizationUri, null, credentials, null);
             crmProxy = proxy;
+            LogProvider = new NullLogProvider();
             techOrgName = organization;
         }
 
@@ -89,6 +90,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
             }
             var proxy = new OrganizationServiceProxy(organizationUri, null, credentials, devicecredentials);
             crmProxy = proxy;
+            LogProvider = new NullLogProvider();
             techOrgName = crmConfig.Name;
         }
 

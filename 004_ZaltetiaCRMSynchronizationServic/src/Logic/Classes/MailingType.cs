@@ -8,7 +8,9 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Classes
     [DataContract(Namespace = "http://apiservice.example")]
     public enum MailingType
     {
+        [EnumMember]
         Text = 1,
+        [EnumMember]
         HTML = 2
     }
 }

@@ -20,15 +20,17 @@ namespace Com.Zaltetia.Xpro.Api
         }
 
         /// <summary>
-        /// A negative index runs the two-argument setter with both fields still at 0, so it selects
-        /// index 0 instead of staying empty.
+        /// A negative index leaves the selection empty, with -1 on both ends.
         /// </summary>
         public IndexSelection(int index)
         {
             if (index >= 0)
                 SetSelectionInterval(index);
             else
-                SetSelectionInterval(beginIndex, endIndex);
+            {
+                beginIndex = -1;
+                endIndex = -1;
+            }
         }
 
         public IndexSelection(int beginIndex, int endIndex)
@@ -44,7 +46,7 @@ namespace Com.Zaltetia.Xpro.Api
         [ComVisible(true)]
         public void SetSelectionInterval(int beginIndex, int endIndex)
         {
-            // Rejects negatives, so -1 can only come from the parameterless constructor.
+            // Rejects negatives, so -1 can only come from the constructors.
             if (beginIndex < 0 || endIndex < 0)
             {
                 throw new System.ArgumentException("Indices must be positive");

@@ -240,6 +240,10 @@ namespace Com.Zaltetia.Xpro.Api.Property
                 throw new ArgumentException("unknown defaultFormat: " + defaultFormat);
             }
             
+            if ((htmlTextPattern != null && htmlTextPattern.Contains("|")) || (plainTextPattern != null && plainTextPattern.Contains("|")) || (multipartPattern != null && multipartPattern.Contains("|"))) {
+                throw new ArgumentException("pattern - illegal character '|'");
+            }
+            
             // Null concatenates as an empty string: plain default with id 7 gives
             // "EmailFormat[2|7|h||m|text/plain]", which parse reads back.
             return PREFIX+"2"+"|"+attributeId+"|"+htmlTextPattern+"|"+plainTextPattern+"|"+multipartPattern+"|"+defaultFormat+SUFFIX;

@@ -379,6 +379,9 @@ namespace Com.Zaltetia.Xpro.ApiImpl
 				serviceMap.Add( "MailingTemplateService", ( MailingTemplateServiceSoap ) pfac.Create( typeof(MailingTemplateServiceSoap), serverurl + "MailingTemplateService" ) );
 				serviceMap.Add( "DesignTemplateService", ( DesignTemplateServiceSoap ) pfac.Create( typeof(DesignTemplateServiceSoap), serverurl + "DesignTemplateService" ) );
 				serviceMap.Add( "Bounce2Service", ( Bounce2ServiceSoap ) pfac.Create( typeof(Bounce2ServiceSoap), serverurl + "Bounce2Service" ) );
+				serviceMap.Add( "ApproverService", ( ApproverServiceSoap ) pfac.Create( typeof(ApproverServiceSoap), serverurl + "ApproverService" ) );
+				serviceMap.Add( "TestrecipientService", ( TestrecipientServiceSoap ) pfac.Create( typeof(TestrecipientServiceSoap), serverurl + "TestrecipientService" ) );
+				serviceMap.Add( "UnsubscriberService", ( UnsubscriberServiceSoap ) pfac.Create( typeof(UnsubscriberServiceSoap), serverurl + "UnsubscriberService" ) );
 				serviceMap.Add( "PluginService", ( PluginServiceSoap ) pfac.Create( typeof(PluginServiceSoap), serverurl + "PluginService" ) );
 
 			}

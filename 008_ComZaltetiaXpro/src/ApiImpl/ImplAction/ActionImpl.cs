@@ -112,6 +112,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction {
                     (Apiservice.Action.ActionServiceSoap) sc.getService("ActionService");
                 data = sce.get(sc.createCxt(), data.id);
                 changedAttrs = null;
+                cmds = null;
                 if(data == null) {
                     throw new Api.DataException("action is deleted");
                 }

@@ -27,10 +27,9 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplMailing {
             {
                 for(int i=0;i<result.headers.Length;i++)
                 {
-                    // Hashtable.Add throws on a repeated header name, so a result with two headers
-                    // of the same name makes construction fail. Null headers leave the table
-                    // empty.
-                    header.Add(result.headers[i].name,result.headers[i].value);
+                    // A repeated header name keeps the last value given for it. Null headers
+                    // leave the table empty.
+                    header[result.headers[i].name] = result.headers[i].value;
                 }
             }
             

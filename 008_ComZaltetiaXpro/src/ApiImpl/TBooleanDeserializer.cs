@@ -6,8 +6,7 @@ using Com.Zaltetia.Xpro.Api;
 namespace Com.Zaltetia.Xpro.ApiImpl
 {
     /// <summary>
-    /// Reads Hessian booleans into TBoolean; unlike the other readers, ReadObject does not go
-    /// through ReadMap.
+    /// Reads Hessian booleans into TBoolean; a wire null gives null.
     /// </summary>
     internal class TBooleanDeserializer:AbstractDeserializer 
     {
@@ -21,11 +20,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl
         
         public override Object ReadObject(AbstractHessianInput abstractHessianInput) 
         {
-            // This reads a plain boolean, so a wire null is not handled here the way ReadMap
-            // handles it.
-            bool b=abstractHessianInput.ReadBoolean();
-  
-            return new TBoolean(b);           
+           return (TBoolean)ReadMap(abstractHessianInput);
         }
         
         public override Object ReadMap(AbstractHessianInput abstractHessianInput) 

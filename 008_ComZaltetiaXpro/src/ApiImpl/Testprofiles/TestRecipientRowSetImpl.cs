@@ -442,8 +442,9 @@ namespace Com.Zaltetia.Xpro.ApiImpl.Testprofiles
 			{
 				throw new System.ArgumentException("name can not null");
 			}
-			// The name is set on the current holder directly, without the copy taken by attribute
-			// writes.
+			// The name is set on the same working copy that attribute writes use, so the buffered
+			// holder is untouched until commit.
+			this.checkWriteAccess(null);
 			this.currentRecipient.getTestrecipientData().profileDescr = name;
 		}
 		public void MoveToInsertRow()

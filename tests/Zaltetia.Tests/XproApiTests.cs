@@ -117,6 +117,10 @@ namespace Zaltetia.Tests
             Assert.InRange(s.GetServerTime().GetDatetime().value, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1)));
 
         [Fact]
+        public void Session_logs_in_with_the_soap_prefix_on_the_url() => Run(Session.CreateRemoteSession(f.Url.Replace("http://", "soap://"), "api", "secret"), s =>
+            Assert.NotNull(s.GetServerTime()));
+
+        [Fact]
         public void List_is_created_found_by_name_and_its_properties_set() => Run(f.Login(), s =>
         {
             StandardListContext lc = s.GetListContextManager().CreateStandardList();

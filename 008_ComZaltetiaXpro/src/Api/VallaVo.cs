@@ -149,6 +149,16 @@ namespace Com.Zaltetia.Xpro.Api {
                 applicationUrl = applicationUrl.Replace("hessians://", "https://");
                 type = typeof(ApiImpl.HessianSession);
             }
+            else if (applicationUrl.StartsWith("soap://"))
+            {
+                applicationUrl = "http://" + applicationUrl.Substring("soap://".Length);
+                type = typeof(ApiImpl.SOAPSession);
+            }
+            else if (applicationUrl.StartsWith("soaps://"))
+            {
+                applicationUrl = "https://" + applicationUrl.Substring("soaps://".Length);
+                type = typeof(ApiImpl.SOAPSession);
+            }
             else
             {
                 type = typeof(ApiImpl.SOAPSession);
@@ -189,6 +199,16 @@ namespace Com.Zaltetia.Xpro.Api {
                 applicationUrl = applicationUrl.Replace("hessians://", "https://");
                 type = typeof(ApiImpl.HessianSession);
             }
+            else if (applicationUrl.StartsWith("soap://"))
+            {
+                applicationUrl = "http://" + applicationUrl.Substring("soap://".Length);
+                type = typeof(ApiImpl.SOAPSession);
+            }
+            else if (applicationUrl.StartsWith("soaps://"))
+            {
+                applicationUrl = "https://" + applicationUrl.Substring("soaps://".Length);
+                type = typeof(ApiImpl.SOAPSession);
+            }
             else
             {
                 type = typeof(ApiImpl.SOAPSession);
@@ -216,6 +236,16 @@ namespace Com.Zaltetia.Xpro.Api {
             {
                 applicationUrl = applicationUrl.Replace("hessians://", "https://");
                 type = typeof(ApiImpl.HessianSession);
+            }
+            else if (applicationUrl.StartsWith("soap://"))
+            {
+                applicationUrl = "http://" + applicationUrl.Substring("soap://".Length);
+                type = typeof(ApiImpl.SOAPSession);
+            }
+            else if (applicationUrl.StartsWith("soaps://"))
+            {
+                applicationUrl = "https://" + applicationUrl.Substring("soaps://".Length);
+                type = typeof(ApiImpl.SOAPSession);
             }
             else
             {
@@ -760,6 +790,16 @@ namespace Com.Zaltetia.Xpro.Api {
             {
                 applicationUrl = applicationUrl.Replace("hessians://", "https://");
                 type = typeof(ApiImpl.HessianPluginStatusService);
+            }
+            else if (applicationUrl.StartsWith("soap://"))
+            {
+                applicationUrl = "http://" + applicationUrl.Substring("soap://".Length);
+                type = typeof(ApiImpl.AxisPluginStatusService);
+            }
+            else if (applicationUrl.StartsWith("soaps://"))
+            {
+                applicationUrl = "https://" + applicationUrl.Substring("soaps://".Length);
+                type = typeof(ApiImpl.AxisPluginStatusService);
             }
             else
             {

@@ -145,6 +145,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
       else
       {
         standardListContext.UpdateDescription(this.CreateCampaignActivityIdString(listToCreate.Id));
+        standardListContext.CommitUpdate();
       }
 
       this.CreateSenderReplyAddress(listToCreate.SenderAddress, listToCreate.AnswerAddress, standardListContext);

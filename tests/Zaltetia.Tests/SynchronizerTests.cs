@@ -63,10 +63,11 @@ namespace Zaltetia.Tests
         }
 
         /// <summary>Runs passes on the two stand-ins, with the platform adapter built behind the licence check.</summary>
-        static void Pass(InMemoryOrganizationService org, Action<Server> check, int passes = 1, ILogProvider log = null)
+        static void Pass(InMemoryOrganizationService org, Action<Server> check, int passes = 1, ILogProvider log = null, Action<Store> arrange = null)
         {
             using (var server = TestHost.StartPlatform(Platform))
             {
+                arrange?.Invoke(server.Platform.Store);
                 for (int i = 0; i < passes; i++)
                 {
                     var crm = new CrmAdapter(org, "test");
@@ -136,6 +137,22 @@ namespace Zaltetia.Tests
             }, passes: 2, log: log);
             // Gone's click and bounce fail on the missing contact
             Assert.Equal(new[] { "Error processing click", "Error processing recipient bounce" }, log.Errors);
+        }
+
+        [Fact]
+        public void Pass_AWebSignUpWithAnEmptyGuid_WhoBouncedAndUnsubscribed_DoesNotStopThePass()
+        {
+            var org = Org();
+            Pass(org, server =>
+            {
+                Assert.Equal(3, Get(org, "campaignactivity", ActivityId)["inx_softbounce"]);   // Grace's bounce counts on the activity only
+                Assert.Single(All(org, "lead"), l => l.GetAttributeValue<string>("emailaddress1") == "grace@example.org");
+            }, arrange: store =>
+            {
+                store.Recipient(103).Set(store.AttrByName("GUID"), "");   // a web sign-up form sent an empty GUID
+                store.Bounces.Add(new XBounce { Id = 53, RecipientId = 103, ListId = 10, MailingId = 20, Category = 1, Date = LastSync.AddMinutes(8), Email = "grace@example.org" });
+                store.SubscriptionLog.Add(new XLog { Id = 61, Type = 2, ListId = 10, RecipientId = 103, Date = LastSync.AddHours(2), Email = "grace@example.org" });
+            });
         }
 
         [Fact]

@@ -756,7 +756,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                         String guidString = bounce.GetString(columns[0]);
                         // The recipient id is set only when both GUID and RecipientType are
                         // present.
-                        if (guidString != null && bounce.GetInteger(columns[1]) != null)
+                        if (!String.IsNullOrEmpty(guidString) && bounce.GetInteger(columns[1]) != null)
                         {
                             switch (bounce.GetInteger(columns[1]).value)
                             {
@@ -806,7 +806,7 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Adapter
                     continue;
                 }
                 String guidString = slers.GetString(columns[0]);
-                if (guidString == null)
+                if (String.IsNullOrEmpty(guidString))
                 {
                     continue;
                 }

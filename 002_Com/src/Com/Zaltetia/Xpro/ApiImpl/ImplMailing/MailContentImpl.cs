@@ -31,11 +31,11 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplMailing {
 			attachments = create(rendererRef, result.attachments);
 			embeddedImages = create(rendererRef, result.embeddedImages);
 			header = new Hashtable();
-			// A null header array leaves an empty table; a duplicate header name makes
-			// Hashtable.Add throw.
+			// A null header array leaves an empty table; a repeated header name keeps the last
+			// value given for it.
 			if (result.headers != null) {
 				for (int i = 0; i < result.headers.Length; i++) {
-					header.Add(result.headers[i].name, result.headers[i].value);
+					header[result.headers[i].name] = result.headers[i].value;
 				}
 			}
 		}

@@ -8,8 +8,8 @@ namespace Zaltetia.CRM.SynchronizationService.Logic.Classes
     [System.Runtime.Serialization.DataContract(Namespace = "http://apiservice.xpro.example")]
     public enum MailingType
     {
-        Text=1,
-        HTML=2
+        [System.Runtime.Serialization.EnumMember] Text=1,
+        [System.Runtime.Serialization.EnumMember] HTML=2
     }
     /// <summary>
     /// Contact is 2 and Lead is 4, so Unknown, 0, is the value a default-initialised field holds.

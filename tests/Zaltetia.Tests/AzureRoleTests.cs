@@ -12,7 +12,7 @@ using Zaltetia.CRM.WCF.Azure;
 
 namespace Zaltetia.Tests
 {
-    /// <summary>Jobs 4 and 5 started by the Azure roles (003, 007) through stubs/Azure/RoleRunner's code path. Each OnStart
+    /// <summary>The synchronization and the RecipientService started by the Azure roles through stubs/Azure/RoleRunner's code path. Each OnStart
     /// sleeps 20 s (the roles' own wait for the diagnostics monitor).</summary>
     public class AzureRoleTests
     {

@@ -11,7 +11,7 @@ using XproServer;
 
 namespace Zaltetia.Tests
 {
-    /// <summary>Jobs 1 to 3: the plug-ins run in the CRM stand-in's pipeline (licence in force), and the work they do behind
+    /// <summary>The plug-ins run in the CRM stand-in's pipeline (licence in force), and the work they do behind
     /// the licence check on the XproServer stand-in.</summary>
     public class PluginTests
     {
@@ -31,7 +31,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job1_CampaignActivityCreate_OnMarketingChannel_EndsInLicenceError()
+        public void CampaignActivityCreate_OnMarketingChannel_EndsInLicenceError()
         {
             var org = Org();
             var target = new Entity("campaignactivity") { ["regardingobjectid"] = new EntityReference("campaign", CampaignId), ["channeltypecode"] = new OptionSetValue(121550000), ["inx_listname"] = "Spring" };
@@ -41,7 +41,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job2_CampaignActivityUpdate_EndsInLicenceError()
+        public void CampaignActivityUpdate_EndsInLicenceError()
         {
             var org = Org();
             var id = org.Create(new Entity("campaignactivity") { ["inx_listid"] = 10, ["inx_listname"] = "Spring", ["regardingobjectid"] = new EntityReference("campaign", CampaignId) });
@@ -50,7 +50,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job3_ContactUpdate_ReturnsQuietly_AndCrmSavesIt()
+        public void ContactUpdate_ReturnsQuietly_AndCrmSavesIt()
         {
             var org = Org();
             PluginPipeline.Run(new UpdateRecipientPlugin(), org, "Update", new Entity("contact", ContactId) { ["lastname"] = "Byron" });
@@ -58,7 +58,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job3_UpdateOfAContactCrmDoesNotHave_IsRejectedWithCrmsFault()
+        public void UpdateOfAContactCrmDoesNotHave_IsRejectedWithCrmsFault()
         {
             var e = Assert.Throws<InvalidPluginExecutionException>(() => PluginPipeline.Run(new UpdateRecipientPlugin(), Org(), "Update", new Entity("contact", Guid.NewGuid()) { ["lastname"] = "X" }));
             Assert.Contains("Does Not Exist", e.Message);
@@ -87,7 +87,7 @@ namespace Zaltetia.Tests
         static ZaltetiaAdapter Adapter(Server server) => TestHost.Adapter(server);
 
         [Fact]
-        public void Job1_BehindTheCheck_CreatesTheListAndReadsItsName()
+        public void BehindTheCheck_CreatesTheListAndReadsItsName()
         {
             using (var server = StartPlatform())
             using (var za = Adapter(server))
@@ -102,7 +102,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job1_BehindTheCheck_ANameTakenByAnotherActivitysList_GetsANewList()
+        public void BehindTheCheck_ANameTakenByAnotherActivitysList_GetsANewList()
         {
             using (var server = StartPlatform())
             using (var za = Adapter(server))
@@ -116,7 +116,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job1_BehindTheCheck_AnUnlinkedListOfThatName_IsReusedAndMarked()
+        public void BehindTheCheck_AnUnlinkedListOfThatName_IsReusedAndMarked()
         {
             using (var server = StartPlatform())
             using (var za = Adapter(server))
@@ -128,7 +128,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job2_BehindTheCheck_UpdateListRenamesTheList()
+        public void BehindTheCheck_UpdateListRenamesTheList()
         {
             using (var server = StartPlatform())
             using (var za = Adapter(server))
@@ -142,7 +142,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job2_BehindTheCheck_AListGoneFromThePlatform_IsReplaced_AndOnlyTheNewIdNamesIt()
+        public void BehindTheCheck_AListGoneFromThePlatform_IsReplaced_AndOnlyTheNewIdNamesIt()
         {
             using (var server = StartPlatform())
             using (var za = Adapter(server))
@@ -156,7 +156,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job3_BehindTheCheck_UpdateRecipientWritesTheMappedValuesAndTheCrmId()
+        public void BehindTheCheck_UpdateRecipientWritesTheMappedValuesAndTheCrmId()
         {
             using (var server = StartPlatform())
             using (var za = Adapter(server))

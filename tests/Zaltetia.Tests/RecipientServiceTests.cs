@@ -12,12 +12,12 @@ using XproServer;
 
 namespace Zaltetia.Tests
 {
-    /// <summary>Job 5: the RecipientService hosted the way Zaltetia.CRM.exe hosts it (licence in force), and the work its
+    /// <summary>The RecipientService hosted the way Zaltetia.CRM.exe hosts it (licence in force), and the work its
     /// requests do behind the licence check, over Hessian on the XproServer stand-in.</summary>
     public class RecipientServiceTests
     {
         [Fact]
-        public void Job5_HostedAsTheServiceDoes_EachRequestEndsInTheLicenceFault()
+        public void HostedAsTheServiceDoes_EachRequestEndsInTheLicenceFault()
         {
             string url = "http://127.0.0.1:" + TestHost.FreePort() + "/Zaltetia.CRM/RecipientService";
             var service = TestHost.StartRecipientService(url);
@@ -60,7 +60,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job5_BehindTheCheck_SynchronizeRecipients_WritesThemIntoTheList() => OnPlatform((za, store) =>
+        public void BehindTheCheck_SynchronizeRecipients_WritesThemIntoTheList() => OnPlatform((za, store) =>
         {
             var id = Guid.NewGuid();
             var alan = new Recipient { Id = id, Email = "alan@example.org", RecipientType = RecipientType.Lead };
@@ -72,7 +72,7 @@ namespace Zaltetia.Tests
         });
 
         [Fact]
-        public void Job5_BehindTheCheck_RetrieveReport_ReturnsTheSentMailingsReportAsBase64() => OnPlatform((za, store) =>
+        public void BehindTheCheck_RetrieveReport_ReturnsTheSentMailingsReportAsBase64() => OnPlatform((za, store) =>
         {
             string pdf = Encoding.GetEncoding("ISO-8859-1").GetString(Convert.FromBase64String(za.RetrieveReport(10, "en-US", "Europe/Berlin")));
             Assert.StartsWith("%PDF-1.4", pdf);
@@ -80,7 +80,7 @@ namespace Zaltetia.Tests
         });
 
         [Fact]
-        public void Job5_BehindTheCheck_DeleteFilter_EmptiesTheListButKeepsTheRecipients() => OnPlatform((za, store) =>
+        public void BehindTheCheck_DeleteFilter_EmptiesTheListButKeepsTheRecipients() => OnPlatform((za, store) =>
         {
             za.DeleteFilter(10, Guid.NewGuid(), new MarketingList { Name = "Members" });
             Assert.DoesNotContain(store.Recipients, r => store.InList(r, 10));
@@ -88,7 +88,7 @@ namespace Zaltetia.Tests
         });
 
         [Fact]
-        public void Job5_BehindTheCheck_AListUnknownToThePlatform_IsRefused() => OnPlatform((za, store) =>
+        public void BehindTheCheck_AListUnknownToThePlatform_IsRefused() => OnPlatform((za, store) =>
             Assert.Throws<ListNotFoundException>(() => za.SynchronizeRecipients(77, Guid.NewGuid(), new MarketingList(), new[] { new Recipient { Email = "x@example.org" } })));
     }
 }

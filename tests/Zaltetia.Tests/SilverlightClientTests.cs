@@ -12,7 +12,7 @@ using Zaltetia.CRM.SynchronizeRecipients.HandledExceptions;
 
 namespace Zaltetia.Tests
 {
-    /// <summary>Job 6: the Silverlight client's jobs from its own code, against the CRM stand-in's web endpoint and the
+    /// <summary>The Silverlight client's jobs from its own code, against the CRM stand-in's web endpoint and the
     /// RecipientService hosted as the Windows service does it (licence in force).</summary>
     public class SilverlightClientTests
     {
@@ -70,7 +70,7 @@ namespace Zaltetia.Tests
         }
 
         [Fact]
-        public void Job6A_GetReport_ShowsTheLicenceFaultAndSavesNoNote() => InCrm((crm, activity) =>
+        public void GetReport_ShowsTheLicenceFaultAndSavesNoNote() => InCrm((crm, activity) =>
         {
             var page = new RetrieveReportViewModel();
             page.PropertyChanged += delegate { };   // as the page's bindings do; the view model raises without a null check
@@ -84,7 +84,7 @@ namespace Zaltetia.Tests
         });
 
         [Fact]
-        public void Job6B_SynchronizeMembers_LoadsTheListsMembersWithEMail_AndSendsThemIntoTheLicenceFault() => InCrm((crm, activity) =>
+        public void SynchronizeMembers_LoadsTheListsMembersWithEMail_AndSendsThemIntoTheLicenceFault() => InCrm((crm, activity) =>
         {
             var page = new MainViewModel();
             SpinWait.SpinUntil(() => page.SynchronizeRecipientsCommand.CanExecute(null) || page.LastError != null, Timeout);
@@ -102,7 +102,7 @@ namespace Zaltetia.Tests
         });
 
         [Fact]
-        public void Job6B_AnActivityWithoutMarketingLists_ShowsMembersNotFound() => InCrm((crm, activity) =>
+        public void AnActivityWithoutMarketingLists_ShowsMembersNotFound() => InCrm((crm, activity) =>
         {
             HtmlPage.Document.QueryString["id"] = crm.Create(new Entity("campaignactivity") { ["inx_listid"] = 11 }).ToString("B");
             var page = new MainViewModel();

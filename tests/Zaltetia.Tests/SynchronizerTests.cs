@@ -14,7 +14,7 @@ using XproServer;
 
 namespace Zaltetia.Tests
 {
-    /// <summary>Job 4: the synchronization pass, on the CRM stand-in and behind the licence check on the XproServer stand-in.</summary>
+    /// <summary>The synchronization pass, on the CRM stand-in and behind the licence check on the XproServer stand-in.</summary>
     public class SynchronizerTests
     {
         static readonly Guid ConfigId = Guid.NewGuid(), CampaignId = Guid.NewGuid(), ActivityId = Guid.NewGuid(),
@@ -87,7 +87,7 @@ namespace Zaltetia.Tests
         static IEnumerable<Entity> All(InMemoryOrganizationService org, string entity) => org.Records.Where(r => r.LogicalName == entity);
 
         [Fact]
-        public void Job4_Pass_BringsThePlatformsEventsIntoCrm()
+        public void Pass_BringsThePlatformsEventsIntoCrm()
         {
             var org = Org();
             Pass(org, server =>

@@ -12,8 +12,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 	internal abstract class CommandImpl : Command
 	{
 		/// <summary>
-		/// These type codes must match the literal cases in convert and the types set in each
-		/// subclass constructor.
+		/// The type codes that convert reads and that each subclass constructor sets.
 		/// </summary>
 		protected const int SET_VALUE_CMD_TYPE = 1;
 
@@ -104,22 +103,22 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 			{
 				switch (datas[i].type)
 				{
-				case 1:
+				case SET_VALUE_CMD_TYPE:
 					array[i] = new SetValueCmd(datas[i]);
 					break;
-				case 2:
+				case CHANGE_SUBSCRIPTION_CMD_TYPE:
 					array[i] = new SubUnsubscriptionCmd(datas[i]);
 					break;
-				case 3:
+				case SEND_MAIL_CMD_TYPE:
 					array[i] = new SendMailCmd(datas[i]);
 					break;
-				case 4:
+				case DELETE_MEMBER_CMD_TYPE:
 					array[i] = new DeleteRecipientCmd(datas[i]);
 					break;
-				case 5:
+				case SUBSCRIBE_MEMBER_CMD_TYPE:
 					array[i] = new SubscriptionCmd(datas[i]);
 					break;
-				case 6:
+				case UNSUBSCRIBE_MEMBER_CMD_TYPE:
 					array[i] = new UnsubscriptionCmd(datas[i]);
 					break;
 				default:

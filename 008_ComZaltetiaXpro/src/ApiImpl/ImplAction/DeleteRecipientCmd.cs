@@ -17,7 +17,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 		public DeleteRecipientCmd() :
 			base(new CommandData())
 		{
-			data.type = 4;
+			data.type = DELETE_MEMBER_CMD_TYPE;
 		}
 
 

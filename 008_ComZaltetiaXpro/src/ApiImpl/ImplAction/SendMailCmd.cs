@@ -19,7 +19,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 		public SendMailCmd(int listContextId, int mailingId) :
 			base(new CommandData())
 		{
-			data.type = 3;
+			data.type = SEND_MAIL_CMD_TYPE;
 			data.keys = TConvert.convert(new int[3]
 			{
 				1,
@@ -38,7 +38,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 		public SendMailCmd(int listContextId) :
 			base(new CommandData())
 		{
-			data.type = 3;
+			data.type = SEND_MAIL_CMD_TYPE;
 			data.keys = TConvert.convert(new int[3]
 			{
 				1,

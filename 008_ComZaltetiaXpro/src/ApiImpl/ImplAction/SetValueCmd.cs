@@ -19,7 +19,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 		public SetValueCmd(int attributeId, SetValueCmdType type, string expr) :
 			base(new CommandData())
 		{
-			data.type = 1;
+			data.type = SET_VALUE_CMD_TYPE;
 			data.keys = TConvert.convert(new int[3]
 			{
 				1,

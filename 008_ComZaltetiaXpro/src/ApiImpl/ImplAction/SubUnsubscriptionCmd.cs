@@ -19,7 +19,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 		public SubUnsubscriptionCmd(int listContextId, SubUnsubscriptionCmdType type, bool processingEnabled) :
 			base(new CommandData())
 		{
-			data.type = 2;
+			data.type = CHANGE_SUBSCRIPTION_CMD_TYPE;
 			data.keys = TConvert.convert(new int[3]
 			{
 				1,

@@ -19,7 +19,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 		public SubscriptionCmd(int listContextId, SubscriptionCmdType type, bool processingEnabled) :
 			base(new CommandData())
 		{
-			data.type = 5;
+			data.type = SUBSCRIBE_MEMBER_CMD_TYPE;
 			data.keys = TConvert.convert(new int[3]
 			{
 				1,

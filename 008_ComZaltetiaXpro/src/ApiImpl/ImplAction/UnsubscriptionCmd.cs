@@ -19,7 +19,7 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 		public UnsubscriptionCmd(int listContextId, UnsubscriptionCmdType type, bool processingEnabled) :
 			base(new CommandData())
 		{
-			data.type = 6;
+			data.type = UNSUBSCRIBE_MEMBER_CMD_TYPE;
 			data.keys = TConvert.convert(new int[3]
 			{
 				1,

@@ -1,5 +1,5 @@
 // Stand-in for the HessianCSharp library (outside code, served by no registry): proxy factory and the method
-// caller that sends a Hessian 1 call by HTTP POST and reads the reply, written from the 002 fragments and the API.
+// caller that sends a Hessian 1 call by HTTP POST and reads the reply, written from the fragments in Zaltetia.CRM.PlugIns/src and the API.
 using System;
 using System.IO;
 using System.Net;

@@ -1,5 +1,5 @@
 // Stand-in for the HessianCSharp library (outside code, served by no registry): serializer registry and the
-// Hessian 1 reader/writer, written from what the 002 fragments and the Com.Zaltetia.Xpro API call.
+// Hessian 1 reader/writer, written from what the fragments in Zaltetia.CRM.PlugIns/src and the Com.Zaltetia.Xpro API call.
 using System;
 using System.Collections;
 using System.Collections.Generic;

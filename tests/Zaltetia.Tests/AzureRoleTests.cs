@@ -51,7 +51,7 @@ namespace Zaltetia.Tests
             var trace = new Lines();
             Trace.Listeners.Add(trace);
             Exception thrown = null;
-            // Run loops forever (003 has no way out), so the test ends it by aborting the thread after the first pass.
+            // Run loops forever (the worker role has no way out), so the test ends it by aborting the thread after the first pass.
             var run = new Thread(() => { try { role.Run(); } catch (ThreadAbortException) { Thread.ResetAbort(); } catch (Exception e) { thrown = e; } });
             try
             {

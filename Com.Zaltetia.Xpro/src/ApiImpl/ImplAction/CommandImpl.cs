@@ -72,11 +72,11 @@ namespace Com.Zaltetia.Xpro.ApiImpl.ImplAction
 			if (paramsMap == null)
 			{
 				paramsMap = new Hashtable();
-				TInteger[] array = data.keys;
-				string[] array2 = TConvert.convertArray(data.values);
-				for (int i = 0; i < array.Length; i++)
+				TInteger[] keys = data.keys;
+				string[] values = TConvert.convertArray(data.values);
+				for (int i = 0; i < keys.Length; i++)
 				{
-					paramsMap.Add(array[i], array2[i]);
+					paramsMap.Add(keys[i], values[i]);
 				}
 			}
 			// The lookup uses a boxed int, so it only hits when TInteger keys hash and compare

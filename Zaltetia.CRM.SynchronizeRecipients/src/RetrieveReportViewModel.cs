@@ -349,11 +349,11 @@ public class RetrieveReportViewModel : INotifyPropertyChanged
                 ListId = entity.GetInteger("inx_listid")
             };
 
-            this.CampaignActivity = activity;
             // The command is enabled only here, after CampaignActivity is set. RetrieveReport
             // depends on that value and on the loaded configuration.
             Deployment.Current.Dispatcher.BeginInvoke(() =>
             {
+                this.CampaignActivity = activity;
                 ((RelayCommand)this.RetrieveReportCommand).IsEnabled = true;
             });
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading;
+using System.Windows;
 using System.Windows.Browser;
 using CrmStandIn;
 using Microsoft.Xrm.Sdk;
@@ -73,11 +74,12 @@ namespace Zaltetia.Tests
         public void GetReport_ShowsTheLicenceFaultAndSavesNoNote() => InCrm((crm, activity) =>
         {
             var page = new RetrieveReportViewModel();
-            page.PropertyChanged += delegate { };   // as the page's bindings do; the view model raises without a null check
+            // as the page's bindings do: the view model raises without a null check, and a binding refuses a change off the UI thread
+            page.PropertyChanged += (s, e) => { if (Thread.CurrentThread.Name != "UI") throw new UnauthorizedAccessException("Invalid cross-thread access."); };
             SpinWait.SpinUntil(() => page.RetrieveReportCommand.CanExecute(null) || page.LastError != null, Timeout);
             Assert.Null(page.LastError);
             Assert.True(page.RetrieveReportCommand.CanExecute(null));
-            page.RetrieveReportCommand.Execute(null);
+            Deployment.Current.Dispatcher.BeginInvoke(() => page.RetrieveReportCommand.Execute(null));   // the button's click
             SpinWait.SpinUntil(() => page.ResultMessage != null || page.LastError != null, Timeout);
             Assert.Contains("License not valid", page.LastError);
             Assert.DoesNotContain(crm.Records, e => e.LogicalName == "annotation");

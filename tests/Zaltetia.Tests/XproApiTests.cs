@@ -164,6 +164,17 @@ namespace Zaltetia.Tests
             Assert.Equal("guid-bob@example.com", bob.GetString(meta.GetUserAttribute("GUID")));
             Assert.Equal(2, bob.GetInteger(meta.GetUserAttribute("RecipientType")).value);
             Assert.Equal(0, rc.Select(lc, "Column(\"GUID\") IS_EMPTY").GetRowCount());
+
+            // a value of the wrong type is refused and queues nothing; the caller goes on with the next write
+            BatchChannel batch = rc.CreateBatchChannel();
+            batch.SelectRecipient("bob@example.com");
+            Assert.Throws<InvalidCastException>(() => batch.Write(meta.GetUserAttribute("RecipientType"), "3"));
+            batch.Write(meta.GetUserAttribute("GUID"), "guid-robert");
+            Assert.Equal(2, batch.ExecuteBatch().Length);
+            bob = rc.Select("email = \"bob@example.com\"");
+            Assert.True(bob.Next());
+            Assert.Equal("guid-robert", bob.GetString(meta.GetUserAttribute("GUID")));
+            Assert.Equal(2, bob.GetInteger(meta.GetUserAttribute("RecipientType")).value);
             rc.Close();
         });
 

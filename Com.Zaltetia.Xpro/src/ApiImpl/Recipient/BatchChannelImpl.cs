@@ -76,8 +76,8 @@ namespace Com.Zaltetia.Xpro.ApiImpl.Recipient {
             // chunkSize 100, the 102nd select starts a new chunk. Only commands that choose a
             // recipient split chunks, so a recipient and its writes stay in one chunk.
             if(cmds.Count > chunkSize) chunk();
-            cmds.Add(BatchChannelCmd.REMOVE);
             addValue(selectAttribute, key);
+            cmds.Add(BatchChannelCmd.REMOVE);
             // After a remove no recipient is selected, so later writes throw until the next select
             // or create.
             recSelected = false;
@@ -86,36 +86,36 @@ namespace Com.Zaltetia.Xpro.ApiImpl.Recipient {
         public void SelectRecipient(object key) {
             if(key == null) throw new System.ArgumentException("key mustn't be null");
             if(cmds.Count > chunkSize) chunk();
-            cmds.Add(BatchChannelCmd.SELECT);
             addValue(selectAttribute, key);
+            cmds.Add(BatchChannelCmd.SELECT);
             recSelected = true;
         }
 
         public void CreateRecipient(object key, bool selectIfExistant) {
             if(key == null) throw new System.ArgumentException("key mustn't be null");
             if(cmds.Count > chunkSize) chunk();
+            addValue(selectAttribute, key);
             // Both variants select the recipient afterwards; they differ only in how the server
             // treats a key that already exists.
             if (selectIfExistant)
                 cmds.Add(BatchChannelCmd.CREATE_OR_SELECT);
             else
                 cmds.Add(BatchChannelCmd.CREATE_AND_SELECT);
-            addValue(selectAttribute, key);
             recSelected = true;
         }
 
         public void Write(Attr attribute, object value) {
             if(attribute == null) throw new System.ArgumentException("attribute mustn't be null");
             if(!recSelected) throw new APIException("no recipient is selected, first call selectRecipient() or createRecipient()");
-            cmds.Add(BatchChannelCmd.WRITE);
             addValue(attribute, value);
+            cmds.Add(BatchChannelCmd.WRITE);
         }
 
         public void WriteIfNull(Attr attribute, object value) {
             if(attribute == null) throw new System.ArgumentException("attribute mustn't be null");
             if(!recSelected) throw new APIException("no recipient is selected, first call selectRecipient() or createRecipient()");
-            cmds.Add(BatchChannelCmd.WRITE_IF_NULL);
             addValue(attribute, value);
+            cmds.Add(BatchChannelCmd.WRITE_IF_NULL);
         }
 
         public void SubscribeIfNotUnsubscribed(ListContext lc, TDatetime subscriptionDate) {

@@ -81,8 +81,8 @@ namespace Com.Zaltetia.Xpro.ApiImpl.Recipient
 			if (cmds.Count > chunkSize)
 				chunk();
 			
-			cmds.Add(BatchChannelCmd.REMOVE);
 			addValue(selectAttribute, key);
+			cmds.Add(BatchChannelCmd.REMOVE);
 			
 			// After a remove nothing is selected, so a following Write throws until the next
 			// select or create.
@@ -101,8 +101,8 @@ namespace Com.Zaltetia.Xpro.ApiImpl.Recipient
 			if (cmds.Count > chunkSize)
 				chunk();
 			
-			cmds.Add(BatchChannelCmd.SELECT);
 			addValue(selectAttribute, key);
+			cmds.Add(BatchChannelCmd.SELECT);
 			
 			recSelected = true;
 		}
@@ -121,12 +121,12 @@ namespace Com.Zaltetia.Xpro.ApiImpl.Recipient
 			if (cmds.Count > chunkSize)
 				chunk();
 			
+			addValue(selectAttribute, key);
 			if (selectIfExistant)
 				cmds.Add(BatchChannelCmd.CREATE_OR_SELECT);
 			else
 				cmds.Add(BatchChannelCmd.CREATE_AND_SELECT);
 			
-			addValue(selectAttribute, key);
 			recSelected = true;
 		}
 		
@@ -147,8 +147,8 @@ namespace Com.Zaltetia.Xpro.ApiImpl.Recipient
 			
 			// Write commands do not check the chunk size, so a run of writes after one select
 			// stays in the same chunk as that select.
-			cmds.Add(BatchChannelCmd.WRITE);
 			addValue(attribute, value);
+			cmds.Add(BatchChannelCmd.WRITE);
 		}
 		
 		/// <param name="attribute">attribute to update
@@ -162,8 +162,8 @@ namespace Com.Zaltetia.Xpro.ApiImpl.Recipient
 			if (!recSelected)
 				throw new APIException("no recipient is selected, first call selectRecipient() or createRecipient()");
 			
-			cmds.Add(BatchChannelCmd.WRITE_IF_NULL);
 			addValue(attribute, value);
+			cmds.Add(BatchChannelCmd.WRITE_IF_NULL);
 		}
 		
 		/// <param name="lc">list context

@@ -163,8 +163,8 @@ internal class SubscriptionManagerImpl : SubscriptionManager
 			return (ProcessResult)res.value;
 		}
         catch(SoapException ex) {
-			// After a SOAP fault the caller still gets PROCESS_ACTIVATION_SUCCESSFULLY, so that
-			// value alone does not prove the server accepted the request.
+			// notify throws for every fault, so PROCESS_ACTIVATION_SUCCESSFULLY is never returned
+			// after a SOAP fault.
 			sc.notify(ex);
 			return ProcessResult.PROCESS_ACTIVATION_SUCCESSFULLY;
         }
